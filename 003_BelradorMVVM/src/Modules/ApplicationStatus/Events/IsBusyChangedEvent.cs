@@ -1,0 +1,11 @@
+using Prism.Events;
+
+namespace Belrador.MVVM.Modules.ApplicationStatus.Events
+{
+    /// <summary>
+    /// Aggregator event for busy state.
+    /// </summary>
+    public class IsBusyChangedEvent : PubSubEvent<IsBusyChangedEventArgs>
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace SyreTro.Modules.FlowProfile.Views
+{
+    public partial class RecordFlowProfileView : UserControl
+    {
+        /// <summary>
+        /// Loads the markup for this control, which declares no content.
+        /// </summary>
+        public RecordFlowProfileView()
+        {
+            InitializeComponent();
+        }
+    }
+}

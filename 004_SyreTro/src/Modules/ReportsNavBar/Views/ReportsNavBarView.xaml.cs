@@ -1,0 +1,19 @@
+using System.Windows.Controls;
+namespace SyreTro.Modules.ReportsNavBar.Views
+{
+    public partial class ReportsNavBarView : UserControl
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the ReportsNavBarView class.
+        /// </summary>
+        public ReportsNavBarView()
+        {
+            // Loads the markup, which declares no child elements.
+            InitializeComponent();
+        }
+
+        #endregion Constructors
+    }
+}

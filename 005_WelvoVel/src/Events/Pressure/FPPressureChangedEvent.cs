@@ -1,0 +1,11 @@
+using Prism.Events;
+
+namespace WelvoVel.Events.Pressure
+{
+    /// <summary>
+    /// Published per device whenever a pressure reading changes.
+    /// </summary>
+    public class FPPressureChangedEvent : PubSubEvent<FPPressureChangedEventArgs>
+    {
+    }
+}

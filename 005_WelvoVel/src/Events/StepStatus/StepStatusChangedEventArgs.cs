@@ -1,0 +1,28 @@
+using Belrador.MVVM.Events;
+using System;
+
+namespace WelvoVel.Events.StepStatus
+{
+    /// <summary>
+    /// Carries the step status text together with the byte id of the device it belongs to.
+    /// </summary>
+    public class StepStatusChangedEventArgs : GenericChangedEventArgs<string, byte>
+    {
+        #region Constructors
+
+        public StepStatusChangedEventArgs()
+        {
+        }
+
+        /// <summary>
+        /// Property name and sender are optional and default to null.
+        /// </summary>
+        public StepStatusChangedEventArgs(string value, byte deviceId, string propertyName = null, Object sender = null)
+            : base(value, deviceId, propertyName, sender)
+        {
+        }
+
+        #endregion Constructors
+
+    }
+}
