@@ -177,12 +177,10 @@ namespace Belrador.MVVM.Timers
         /// </summary>
         protected override void StartTimer()
         {
-            // The current Name or Description text is raised as the property name here, not the
-            // literal "Name" or "Description".
             if (!string.IsNullOrEmpty(Name))
-                OnPropertyChanged(Name);
+                OnPropertyChanged(nameof(Name));
             else
-                OnPropertyChanged(Description);
+                OnPropertyChanged(nameof(Description));
             base.StartTimer();
         }
     }

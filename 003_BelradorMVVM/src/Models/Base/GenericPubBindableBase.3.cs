@@ -49,14 +49,14 @@ namespace Belrador.MVVM.Models.Base
 
         /// <summary>
         /// Throws when TEventArgs does not derive from PropertyChangedEventArgs. When it does, the
-        /// args are built but nothing is published from here.
+        /// args are published as TEvent.
         /// </summary>
         protected void RaiseOnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             if (this.IsSubclassOfRawGeneric(typeof(PropertyChangedEventArgs), typeof(TEventArgs)))
             {
                 var eventArgs = this.CreateEventArgs(propertyName);
-                return;
+                this.RaiseEvent(eventArgs);
             }
             else
             {

@@ -75,12 +75,9 @@ namespace Belrador.MVVM.ViewModels.Base
             get { return _FileHandler.DefaultSelectedExportFormat; }
         }
 
-        /// <summary>
-        /// Returns the selected export format, not an error message.
-        /// </summary>
         public string FileErrorMessage
         {
-            get { return _FileHandler.DefaultSelectedExportFormat; }
+            get { return _FileHandler.FileErrorMessage; }
         }
 
         public string FileName

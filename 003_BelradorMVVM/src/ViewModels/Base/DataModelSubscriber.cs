@@ -129,7 +129,7 @@ namespace Belrador.MVVM.ViewModels.Base
         /// Model property changes are re-raised under the same name, so bindings on this view model
         /// refresh.
         /// </summary>
-        private void DataModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void DataModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             OnPropertyChanged(e.PropertyName);
         }
@@ -304,7 +304,7 @@ namespace Belrador.MVVM.ViewModels.Base
 
         #region Data Model Related
 
-        private void DataModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void DataModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             OnPropertyChanged(e.PropertyName);
         }

@@ -1,0 +1,8 @@
+namespace Belrador.MVVM.Modules.StepStatus.Enums
+{
+    public enum StepStatusTypes
+    {
+        Visible,
+        Running
+    }
+}
