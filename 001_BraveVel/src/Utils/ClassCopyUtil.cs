@@ -45,7 +45,7 @@ namespace BraveVel.Utils
                         {
                             if (sourcePropInfo.CanRead)
                             {
-                                var val = sourcePropInfo.TryChangeType(source, targetProp.PropertyType);
+                                var val = ReflectionHelper.TryChangeType(sourcePropInfo, source, targetProp.PropertyType);
                                 targetProp.SetValue(target, val);
                             }
                         }

@@ -40,6 +40,7 @@ namespace BraveVel.Data.Support
         {
             foreach (var error in errorList)
             {
+                System.Diagnostics.Debug.WriteLine(error);
             }
         }
     }

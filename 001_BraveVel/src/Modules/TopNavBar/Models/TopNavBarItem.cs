@@ -10,12 +10,10 @@ namespace BraveVel.Modules.TopNavBar.Models
     /// </summary>
     public sealed class TopNavBarItem : BindableBase, ITopNavBarItem
     {
-        /// <summary>
-        /// Copies every value except Header, which is therefore never set by this constructor.
-        /// </summary>
         public TopNavBarItem(TopNavBarItemParameters parameters)
         {
             Button = parameters.Button;
+            Header = parameters.Header;
             Index = parameters.Index;
             IsSelectedName = parameters.IsSelectedName;
             IsFirstButton = parameters.IsFirstButton;
