@@ -54,11 +54,11 @@ namespace WelvoVel.Modules.CS1200Calibration.MeasureFlowRate
             }
             else if (isPartiallySeeded)
             {
-                _LowPassFilter = LowPassFilterFactory.CreatePartiallySeededLowPassFilter(sampleIntervalSecs: sampleIntervalSecs, seedValue: seedFlowRate);
+                _LowPassFilter = LowPassFilterFactory.CreatePartiallySeededLowPassFilter(sampleIntervalSecs: sampleIntervalSecs, seedFlowRate: seedFlowRate);
             }
             else
             {
-                _LowPassFilter = LowPassFilterFactory.CreateSeededLowPassFilter(sampleIntervalSecs: sampleIntervalSecs, seedValue: seedFlowRate);
+                _LowPassFilter = LowPassFilterFactory.CreateSeededLowPassFilter(sampleIntervalSecs: sampleIntervalSecs, seedFlowRate: seedFlowRate);
             }
 
             if (maxDurationSecsOverride <= 0d)
@@ -70,7 +70,7 @@ namespace WelvoVel.Modules.CS1200Calibration.MeasureFlowRate
                 MeasureDurationSecs = maxDurationSecsOverride;
             }
 
-            _FlowRateStabilityTracker = new FlowRateStabilityTracker(maxStabilityCount: GetStabilityCount(sampleIntervalSecs: sampleIntervalSecs, isLowFlow: isLowFlow), expectedRateOfChange: expectedRateOfChange);
+            _FlowRateStabilityTracker = new FlowRateStabilityTracker(stabilityCount: GetStabilityCount(sampleIntervalSecs: sampleIntervalSecs, isLowFlow: isLowFlow), expectedRateOfChange: expectedRateOfChange);
 
             // Diagnostic info
             LoadInitialDiagnosticData(sampleIntervalSecs: sampleIntervalSecs, seedFlowRate: seedFlowRate, isLowFlow: isLowFlow, isPartiallySeeded: isPartiallySeeded);

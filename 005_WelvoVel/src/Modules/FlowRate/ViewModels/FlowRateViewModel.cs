@@ -15,12 +15,12 @@ namespace WelvoVel.Modules.FlowRate.ViewModels
         /// Design-time only: nothing subscribes, so FlowRate stays null.
         /// </summary>
         public FlowRateViewModel()
-            : base(eventAggregator: null, isDesignTime: true)
+            : base(eventAggregator: null, isAutoSubscribe: true)
         {
         }
 
         public FlowRateViewModel(EventAggregator eventAggregator, byte deviceId)
-            : base(eventAggregator: eventAggregator, isDesignTime: false)
+            : base(eventAggregator: eventAggregator, isAutoSubscribe: false)
         {
             _DeviceId = deviceId;
             // Updates arrive on a background thread rather than the dispatcher.

@@ -16,12 +16,12 @@ namespace WelvoVel.Modules.FlowRate.ViewModels
         /// null.
         /// </summary>
         public TargetFlowRateViewModel()
-            : base(eventAggregator: null, isDesignTime: true)
+            : base(eventAggregator: null, isAutoSubscribe: true)
         {
         }
 
         public TargetFlowRateViewModel(EventAggregator eventAggregator, byte deviceId)
-            : base(eventAggregator: eventAggregator, isDesignTime: false)
+            : base(eventAggregator: eventAggregator, isAutoSubscribe: false)
         {
             _DeviceId = deviceId;
             // Callbacks run on a background thread, not the UI thread.

@@ -37,7 +37,7 @@ namespace WelvoVel.Modules.Methods.Models
 
         public static double GetDefaultCustomCanisterVolumeML()
         {
-            return VolumeTypes.SilonitedSummaCanister_6L.GetMaskedVolumeML();
+            return VolumeTypes.Canister6L.GetMaskedVolumeML();
         }
 
         public static double GetDefaultCustomFillDurationHours()

@@ -229,7 +229,7 @@ namespace WelvoVel.Modules.Methods.Models
             MQTValue = MQTTypes.NoMQT;
             TargetVacuumValue = TargetVacuumTypes.InHg4;
             FillDurationValue = FillDurationTypes.Hours24;
-            VolumeValue = VolumeTypes.SilonitedSummaCanister_6L;
+            VolumeValue = VolumeTypes.Canister6L;
             DecayReadingStopInHg = 0.1;
             // 14.7 psia with zero elevation and 25 °C describes sea level conditions; change these
             // together.
@@ -242,7 +242,7 @@ namespace WelvoVel.Modules.Methods.Models
             IsCustomVolume = false;
             // Uses the true volume, while GetDefaultCustomCanisterVolumeML returns the masked one,
             // so the two defaults can differ.
-            CustomCanisterVolumeML = VolumeTypes.SilonitedSummaCanister_6L.GetTrueVolumeML(false);
+            CustomCanisterVolumeML = VolumeTypes.Canister6L.GetTrueVolumeML(false);
             CustomFillDurationHours = FillDurationTypes.Hours24.InHours();
             CustomTargetVacuumLeftInHg = TargetVacuumTypes.InHg4.InchesHg();
             RecommendedRestrictor = "#4";

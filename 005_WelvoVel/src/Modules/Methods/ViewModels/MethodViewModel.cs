@@ -10,7 +10,6 @@ namespace WelvoVel.Modules.Methods.ViewModels
 	using BraveVel.Enums;
 	using Belrador.MVVM.ViewModels;
 	using Belrador.MVVM.ViewModels.Base;
-	using Prism.Logging;
 	using System;
 	using System.ComponentModel;
 	using System.ComponentModel.DataAnnotations;
@@ -693,11 +692,11 @@ namespace WelvoVel.Modules.Methods.ViewModels
 			ValidateProperty(e.PropertyName);
 
 			// maintain validation for linked PerformLeakCheck...
-			if (e.PropertyName == this.GetPropertyName(() => this.PerformLeakCheck))
+			if (e.PropertyName == Prism.Mvvm.PropertySupport.ExtractPropertyName(() => this.PerformLeakCheck))
 			{
 				// MaxLeakRate is only validated while PerformLeakCheck is true, so toggling the
 				// check raises a change for MaxLeakRate and re-validates it.
-				OnPropertyChanged(this.GetPropertyName(() => this.MaxLeakRate));
+				OnPropertyChanged(Prism.Mvvm.PropertySupport.ExtractPropertyName(() => this.MaxLeakRate));
 			}
 		}
 

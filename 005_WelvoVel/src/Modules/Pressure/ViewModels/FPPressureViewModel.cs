@@ -31,7 +31,7 @@ namespace WelvoVel.Modules.Pressure.ViewModels
         /// the average is written to the field directly.
         /// </summary>
         public FPPressureViewModel()
-            : base(eventAggregator: null, isDesignTime: true)
+            : base(eventAggregator: null, isAutoSubscribe: true)
         {
             if (IsDesignTime)
             {
@@ -44,7 +44,7 @@ namespace WelvoVel.Modules.Pressure.ViewModels
         }
 
         public FPPressureViewModel(EventAggregator eventAggregator, byte deviceId, bool useRounding = false, int roundTo = 2)
-            : base(eventAggregator: eventAggregator, isDesignTime: false)
+            : base(eventAggregator: eventAggregator, isAutoSubscribe: false)
         {
             _DeviceId = deviceId;
             _UseRounding = useRounding;

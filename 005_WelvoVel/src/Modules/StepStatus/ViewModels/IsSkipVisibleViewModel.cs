@@ -20,7 +20,7 @@ namespace WelvoVel.Modules.StepStatus.ViewModels
         /// No design-time constructor, so an aggregator and device id are always required.
         /// </summary>
         public IsSkipVisibleViewModel(EventAggregator eventAggregator, byte deviceId)
-            : base(eventAggregator, isDesignTime: false)
+            : base(eventAggregator, isAutoSubscribe: false)
         {
             _DeviceId = deviceId;
             SubscribeToEventAggregator(ThreadOption.BackgroundThread);
