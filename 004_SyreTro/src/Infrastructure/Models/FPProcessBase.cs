@@ -72,11 +72,11 @@ namespace SyreTro.Infrastructure.Models
 		/// </summary>
 		protected double GetAutoRangeStartingTarget(BallastTypes ballast)
 		{
-			if (ballast == BallastTypes.Medium)
+			if (ballast == BallastTypes.Ballast100cc)
 			{
 				return 50d;
 			}
-			if (ballast == BallastTypes.Large)
+			if (ballast == BallastTypes.Ballast600cc)
 			{
 				return 300d;
 			}
@@ -393,9 +393,7 @@ namespace SyreTro.Infrastructure.Models
 			if (!isCancelled)
 			{
 				this.StepStatusController.SetNextStepAsActive();
-				// The result of the measurement is ignored here. Pass or fail is decided only by
-				// Report.IsLeakCheckPassed below.
-				this.RunLeakCheckRecordFlowRate(parameters);
+				isCancelled = this.RunLeakCheckRecordFlowRate(parameters);
 			}
 			if (!isCancelled)
 			{

@@ -1,6 +1,5 @@
 using WelvoVel.Modules.Restrictors;
 using Belrador.MVVM.Commands;
-using WelvoVel.Reports.ViewModel.Base;
 using System.Collections.ObjectModel;
 
 namespace SyreTro.Infrastructure.ViewModels

@@ -1,6 +1,5 @@
 using SyreTro.Modules.FlowProfessor.Models;
 using SyreTro.Modules.LeftNavMenu.Models;
-using SyreTro.Modules.Sampling.ViewModels;
 
 namespace SyreTro.Infrastructure.Models.Containers
 {

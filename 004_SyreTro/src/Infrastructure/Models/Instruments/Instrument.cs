@@ -34,7 +34,7 @@ namespace SyreTro.Infrastructure.Models.Instruments
 
         private void Initialize()
         {
-            var volumeML = ManifoldVolume.Large.GetVolumeML();
+            var volumeML = ManifoldVolume.FPWithCS1200E.GetVolumeML();
             _FlowRateCalculationControl = new FlowRateCalculationControl(EventAggregator, DeviceId, volumeML);
             SubscribeToPressureUpdated();
             StartCommunication();

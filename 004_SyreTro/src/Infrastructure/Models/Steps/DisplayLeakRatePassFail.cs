@@ -68,7 +68,7 @@ namespace SyreTro.Infrastructure.Models.Steps
             if (!IsCommunicating)
             {
                 IsErrored = true;
-                SetError(BraveVel.Globalization.Dictionaries.ErrorDictionary.GetErrorMessage(BraveVel.Globalization.Dictionaries.BelradorErrorTypes.DEVICE_IS_NOT_COMMUNICATING));
+                SetError(BraveVel.Globalization.Dictionaries.ErrorDictionary.GetErrorMessage(BraveVel.Globalization.Dictionaries.BelradorErrorTypes.Communication));
             }
 
             // The results are shown only while _IsFirstLoop is true. Nothing in this class clears

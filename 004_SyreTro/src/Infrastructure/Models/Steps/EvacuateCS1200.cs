@@ -94,7 +94,7 @@ namespace SyreTro.Infrastructure.Models.Steps
             {
                 if (IsCommunicating == false)
                 {
-                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.NoCS1200Connection));
+                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Communication));
                 }
 
                 // Check for completion
@@ -118,12 +118,12 @@ namespace SyreTro.Infrastructure.Models.Steps
         {
             // The higher the volume the longer to evacuate
             // Determine volume of instrument and use that to determine evacuation time
-            if (Parameters.TotalVolumeML > BallastTypes.GroundControlNoHawkeye.VolumeML())
+            if (Parameters.TotalVolumeML > BallastTypes.Ballast600cc.VolumeML())
             {
                 return 60;
             }
 
-            if (Parameters.TotalVolumeML > BallastTypes.GroundControlWithHawkeye.VolumeML())
+            if (Parameters.TotalVolumeML > BallastTypes.Ballast100cc.VolumeML())
             {
                 return 30;
             }

@@ -45,7 +45,7 @@ namespace SyreTro.Infrastructure.Models.Steps
             var maxWaitTimeSeconds = 0.0;
             // Only leak checks with more than a 200 mL ballast volume get a 30 s maximum wait.
             // Everything else passes zero to the helper.
-            if (parameters.IsLeakCheck && parameters.TotalVolumeML > WelvoVel.Enums.BallastTypes.BallastMinus200ML.VolumeML())
+            if (parameters.IsLeakCheck && parameters.TotalVolumeML > WelvoVel.Enums.BallastTypes.Ballast600cc.VolumeML())
             {
                 maxWaitTimeSeconds = 30.0;
             }
@@ -116,7 +116,7 @@ namespace SyreTro.Infrastructure.Models.Steps
             {
                 if (!IsCommunicating)
                 {
-                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.DEVICE_IS_NOT_COMMUNICATING));
+                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Communication));
                 }
                 if (!GetIsCompleted())
                 {
@@ -134,7 +134,7 @@ namespace SyreTro.Infrastructure.Models.Steps
             catch (Exception e)
             {
                 SetError(string.Format("{0}. Message: {1}.",
-                    ErrorDictionary.GetErrorMessage(BelradorErrorTypes.ERROR_DURING_CALIBRATION_PROCESS),
+                    ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Step),
                     e.Message));
                 IsErrored = true;
             }
@@ -178,7 +178,7 @@ namespace SyreTro.Infrastructure.Models.Steps
 
         private bool GetIsLowFlow()
         {
-            if (Parameters.Restrictor == RestrictorTypes.Orifice0018 || Parameters.Restrictor == RestrictorTypes.Orifice0020)
+            if (Parameters.Restrictor == RestrictorTypes.Restrictor7 || Parameters.Restrictor == RestrictorTypes.Restrictor6)
             {
                 return true;
             }

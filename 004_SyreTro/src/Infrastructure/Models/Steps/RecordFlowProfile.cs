@@ -93,7 +93,7 @@ namespace SyreTro.Infrastructure.Models.Steps
             {
                 if (!IsCommunicating)
                 {
-                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.DEVICE_IS_NOT_COMMUNICATING));
+                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Communication));
                 }
 
                 if (!_RecordFlowProfileHelper.GetIsCompleted()) return;
@@ -113,7 +113,7 @@ namespace SyreTro.Infrastructure.Models.Steps
                     LoadFlowProfileIntoRunParameters();
                 }
                 SetError(string.Format("{0}. Message: {1}.",
-                    ErrorDictionary.GetErrorMessage(BelradorErrorTypes.ERROR_DURING_CALIBRATION_PROCESS),
+                    ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Step),
                     e.Message));
                 IsErrored = true;
             }

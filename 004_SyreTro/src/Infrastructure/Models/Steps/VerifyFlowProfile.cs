@@ -72,7 +72,7 @@ namespace SyreTro.Infrastructure.Models.Steps
             {
                 if (!IsCommunicating)
                 {
-                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.DEVICE_IS_NOT_COMMUNICATING));
+                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Communication));
                 }
                 // Report values are loaded before the results are shown, so they are kept even
                 // when verification fails and the display throws.
@@ -86,7 +86,7 @@ namespace SyreTro.Infrastructure.Models.Steps
             catch (Exception e)
             {
                 SetError(string.Format("{0}. Message: {1}.",
-                    ErrorDictionary.GetErrorMessage(BelradorErrorTypes.ERROR_DURING_CALIBRATION_PROCESS),
+                    ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Step),
                     e.Message));
                 IsErrored = true;
             }

@@ -62,7 +62,7 @@ namespace SyreTro.Infrastructure.Models.Steps
             if (!IsCommunicating)
             {
                 IsErrored = true;
-                SetError(BraveVel.Globalization.Dictionaries.ErrorDictionary.GetErrorMessage(BelradorErrorTypes.DEVICE_IS_NOT_COMMUNICATING));
+                SetError(BraveVel.Globalization.Dictionaries.ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Communication));
             }
 
             // The prompt is set once so the tick does not overwrite later messages.

@@ -24,9 +24,8 @@ namespace SyreTro.Infrastructure.Models.Steps
         internal WaitToMeasureFlowRate(CoreBase core, ProcessParametersBase parameters) : base(core, parameters)
         {
             IsTimeOutEnabled = false;
-            // The meaning of these arguments lives in WaitToMeasureHelper and is not restated
-            // here.
-            _FlowRateWaitToMeasureHelper = new WaitToMeasureHelper(true, 5.0);
+            // Waits 5 seconds before the measurement starts.
+            _FlowRateWaitToMeasureHelper = new WaitToMeasureHelper(false, 5.0);
         }
         #endregion
 
@@ -60,7 +59,7 @@ namespace SyreTro.Infrastructure.Models.Steps
             {
                 if (!IsCommunicating)
                 {
-                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.DEVICE_IS_NOT_COMMUNICATING));
+                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Communication));
                 }
               
                 if (!_FlowRateWaitToMeasureHelper.GetIsCompleted())
@@ -81,7 +80,7 @@ namespace SyreTro.Infrastructure.Models.Steps
             catch (Exception e)
             {
                 SetError(string.Format("{0}. Message: {1}.",
-                    ErrorDictionary.GetErrorMessage(BelradorErrorTypes.ERROR_DURING_CALIBRATION_PROCESS),
+                    ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Step),
                     e.Message));
                 IsErrored = true;
             }

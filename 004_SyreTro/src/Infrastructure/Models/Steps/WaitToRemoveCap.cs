@@ -74,7 +74,7 @@ namespace SyreTro.Infrastructure.Models.Steps
 			{
 				IsErrored = true;
 
-				SetError(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.UnableToCommunicateWithDevice));
+				SetError(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Communication));
 			}
 
 			#region First Loop Display Step Status

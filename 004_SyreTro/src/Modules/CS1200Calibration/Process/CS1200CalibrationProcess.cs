@@ -285,9 +285,9 @@ namespace SyreTro.Modules.CS1200Calibration.Process
             // Setting a restrictor required from the methods.
             var restrictor = _MethodViewModel.RecommendedRestrictor.ConvertToRestrictorType();
 
-            if (restrictor == RestrictorTypes.None)
+            if (restrictor == RestrictorTypes.Error)
             {
-                restrictor = RestrictorTypes.L5;
+                restrictor = RestrictorTypes.Restrictor5;
             }
             AttachedRestrictor = restrictor;
 

@@ -1,4 +1,3 @@
-using WelvoVel.Classes.Process;
 using WelvoVel.Enums;
 
 namespace SyreTro.Modules.CS1200Calibration.Process

@@ -1,4 +1,3 @@
-using WelvoVel.Modules.StartSample.ViewModels;
 using Belrador.MVVM.Models;
 using Prism.Mvvm;
 using System;

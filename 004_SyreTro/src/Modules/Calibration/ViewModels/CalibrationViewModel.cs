@@ -184,7 +184,7 @@ namespace SyreTro.Modules.Calibration.ViewModels
                 case nameof(FPPressure.Gain):
                     // Gain and zero changes can change the save state, so bindings on RequireSave
                     // are told to re-read it.
-                    OnPropertyChanged(nameof(RequireSave));
+                    OnPropertyChanged("RequireSave");
                     break;
             }
         }

@@ -1,11 +1,9 @@
-using SyreTro.Commands.FlowProfessor;
-using SyreTro.Configurations;
-using SyreTro.Events.Member;
 using SyreTro.Infrastructure.Models.Containers;
 using SyreTro.OptionCollections.FPDeviceCollection.Enum;
 using Belrador.MVVM.Commands;
 using Belrador.MVVM.ViewModels.Base;
 using WelvoVel.Events.Communication;
+using WelvoVel.Modules.Pressure.ViewModels;
 using Prism.Events;
 using System;
 using System.ComponentModel;

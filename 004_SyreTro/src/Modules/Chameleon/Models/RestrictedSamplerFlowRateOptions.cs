@@ -173,17 +173,17 @@ namespace SyreTro.Modules.Chameleon.Models
 			switch (value)
 			{
 				case RestrictedSamplerFlowRates.CCMin13:
-					return RestrictorTypes.CCMin13;
+					return RestrictorTypes.Restrictor3;
 				case RestrictedSamplerFlowRates.CCMin50:
-					return RestrictorTypes.CCMin50;
+					return RestrictorTypes.Restrictor1;
 				case RestrictedSamplerFlowRates.CCMin100:
-					return RestrictorTypes.CCMin50;
+					return RestrictorTypes.Restrictor1;
 				case RestrictedSamplerFlowRates.CCMin150:
-					return RestrictorTypes.CCMin107;
+					return RestrictorTypes.Restrictor0;
 				case RestrictedSamplerFlowRates.CCMin200:
-					return RestrictorTypes.CCMin107;
+					return RestrictorTypes.Restrictor0;
 				default:
-					return RestrictorTypes.Unknown;
+					return RestrictorTypes.Error;
 			}
 		}
 

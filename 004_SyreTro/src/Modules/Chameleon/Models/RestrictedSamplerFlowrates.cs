@@ -1,12 +1,5 @@
-using WelvoVel.Classes.Process;
 using WelvoVel.Enums;
 using SyreTro.Modules.Chameleon.Models;
-using SyreTro.Modules.StatusBar.Models;
-using SyreTro.Modules.StatusBar.Services;
-using WelvoVel.Modules.Log.Models;
-using SyreTro.OptionCollections.ReferenceFlow.Collection;
-using SyreTro.OptionCollections.ReferenceFlow.Enum;
-using WelvoVel.Modules.CS1200Interface.Adaptor;
 
 namespace SyreTro.Modules.Chameleon.Models
 {

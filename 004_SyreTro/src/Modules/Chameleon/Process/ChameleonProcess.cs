@@ -126,7 +126,7 @@ namespace SyreTro.Modules.Chameleon.Process
 
             //+ We need to include MQT
             lparams.TotalVolumeML = FlowProfessorMethods.GetTotalInstrumentVolume(
-                ManifoldVolume.One.GetVolumeML(), lparams.Method.RequiredBallast.VolumeML(),
+                ManifoldVolume.FPWithChameleon.GetVolumeML(), lparams.Method.RequiredBallast.VolumeML(),
                 lparams.Method.MQTValue.VolumeML(),
                 0,
                 Core.Configuration.IsExtraFittingUsed);
@@ -180,7 +180,7 @@ namespace SyreTro.Modules.Chameleon.Process
 
         private void Initialize()
         {
-            AttachedBallast = BallastTypes.Manifold;
+            AttachedBallast = BallastTypes.NoBallast;
             MQTConfiguration = Core.Configuration.DefaultMQTSetting;
             // This goes through the property setter, so RequiredBallast is already set for a flow
             // of 4 once construction ends.

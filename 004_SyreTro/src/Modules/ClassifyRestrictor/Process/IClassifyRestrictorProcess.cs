@@ -1,16 +1,8 @@
-using WelvoVel.Modules.MessageBox.ViewModels;
-using WelvoVel.Modules.MessageBox.Views;
 using WelvoVel.Enums;
 using System.Windows;
 using System.Windows.Threading;
-using WelvoVel.Libraries;
-using WelvoVel.Modules.Enumerations.Models;
-using WelvoVel.Modules.Read.Models;
 using WelvoVel.Modules.StepStatus.ViewModels;
-using WelvoVel.Classes.Process;
 using SyreTro.Modules.Chameleon.Models;
-using SyreTro.Modules.StatusBar.Models;
-using WelvoVel.Modules.CS1200Interface.Adaptor;
 
 namespace SyreTro.Modules.ClassifyRestrictor.Process
 {

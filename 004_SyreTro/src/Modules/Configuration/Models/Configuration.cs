@@ -183,7 +183,7 @@ namespace SyreTro.Modules.Configuration.Models
         {
             CommunicationIntervalMS = 400;
 
-            DefaultMQTSetting = MQTTypes.Multi56;
+            DefaultMQTSetting = MQTTypes.WithMQT;
 
             IsDiagnosticLeakCheckEnabled = false;
 
@@ -223,7 +223,7 @@ namespace SyreTro.Modules.Configuration.Models
         /// deserialization keeps for elements missing from a file.
         /// </summary>
         private int _CommunicationIntervalMS = 400;        
-        private MQTTypes _DefaultMQTSetting = MQTTypes.Multi56;
+        private MQTTypes _DefaultMQTSetting = MQTTypes.WithMQT;
         private double _ExpectedRateOfChange = 5;
         private byte _LeakCheckMaxStabilityCount = 1;
         private double _LeakCheckTargetFlowRate = 1;

@@ -1,4 +1,3 @@
-using SyreTro.Infrastructure.Models.Communication;
 using WelvoVel.Enums;
 using System.Runtime.CompilerServices;
 

@@ -59,7 +59,7 @@ namespace SyreTro.Modules.DiagnosticLeakCheck.Models
 
         public DiagnosticLeakCheckData ShallowClone()
         {
-            return null;
+            return MemberwiseClone() as DiagnosticLeakCheckData;
         }
 
         #endregion Public Methods

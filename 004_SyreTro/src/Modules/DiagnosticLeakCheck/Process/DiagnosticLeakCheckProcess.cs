@@ -1,4 +1,3 @@
-using Belrador.MVVM.Process.Steps.Base;
 using SyreTro.Infrastructure.Models;
 using SyreTro.Infrastructure.Models.Core;
 using SyreTro.Modules.DiagnosticLeakCheck.Models;
@@ -64,9 +63,9 @@ namespace SyreTro.Modules.DiagnosticLeakCheck.Process
             {
                 CS1200SerialNumber = SerialNumber,
                 DecayReadingStopInHg = 0,
-                MQTValue = WelvoVel.Enums.MQTTypes.NotUsed,
+                MQTValue = WelvoVel.Enums.MQTTypes.NoMQT,
                 RecommendedRestrictor = parameters.Report.ClassifiedRestrictor,
-                RequiredBallast = WelvoVel.Enums.BallastTypes.NotUsed
+                RequiredBallast = WelvoVel.Enums.BallastTypes.NoBallast
             };
 
             parameters.FlowProfile = new WelvoVel.Modules.FlowProfile.FlowProfileCollection();

@@ -103,7 +103,7 @@ namespace SyreTro.Modules.DiagnosticLeakCheck.ViewModels
 
         public DiagnosticLeakCheckData ShallowCloneOfUnderLyingModel()
         {
-            return null;
+            return Model.ShallowClone();
         }
         
         private void SetDefaultValues()

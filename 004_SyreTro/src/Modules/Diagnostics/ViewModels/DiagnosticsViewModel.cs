@@ -1,9 +1,5 @@
-using SyreTro.Data;
-using SyreTro.Infrastructure.Models.CS1200;
 using SyreTro.Infrastructure.Models.Instruments;
 using WelvoVel.Instrument;
-using WelvoVel.Infrastructure.Models.CS1200;
-using WelvoVel.Models.Instrument;
 using WelvoVel.Modules.Diagnostics.ViewModels;
 using WelvoVel.Modules.Pressure;
 using WelvoVel.Modules.Pressure.ViewModels;

@@ -182,7 +182,7 @@ namespace SyreTro.Modules.FlowProfile.Process
                                                                                                   parameters.Method.RequiredBallast.VolumeML(), 
                                                                                                   parameters.Method.MQTValue.VolumeML(), 
                                                                                                   0.0, // Extra Volume is always zero for now, until we find out if it's needed.
-                                                                                                  extraFittingUsed: Core.Configuration.IsExtraFittingUsed );
+                                                                                                  usingExtraFitting: Core.Configuration.IsExtraFittingUsed );
 
             // The override replaces the computed total after it is calculated, so the sample
             // interval below uses the overridden volume.
@@ -220,6 +220,7 @@ namespace SyreTro.Modules.FlowProfile.Process
             else
             {
                 parameters.LastRecordedFlowRate = parameters.TargetFlowRate;
+                parameters.LastRecordedRawFlowRate = parameters.TargetFlowRate;
             }
 
             try
@@ -274,18 +275,18 @@ namespace SyreTro.Modules.FlowProfile.Process
         /// </summary>
         private void Initialize()
         {
-            FlowController     = ManifoldVolume.BallastVolume;
-            AttachedBallast    = BallastTypes.Medium;
+            FlowController     = ManifoldVolume.FPWithCS1200E;
+            AttachedBallast    = BallastTypes.Ballast100cc;
             CS1200SerialNumber = "No Serial Number";
             IsAutoRangeMode    = true;
             MQTConfiguration   = Core.Configuration.DefaultMQTSetting;
             TargetFlowRate     = 3.6;
             RecordingStopPointInHg = SAMPLE_INTERVAL_PRECISION;
-            Restrictor         = RestrictorTypes.Automatic;
+            Restrictor         = RestrictorTypes.Restrictor0;
         }
         private void SetRequiredBallast(double targetFlow)
         {
-            RequiredBallast = targetFlow.GetRequiredBallast();
+            RequiredBallast = MethodHelper.GetRequiredBallast(targetFlow);
         }
         #endregion // Helpers
     }

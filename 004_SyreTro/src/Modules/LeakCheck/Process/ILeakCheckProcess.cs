@@ -1,10 +1,6 @@
-using WelvoVel.Classes.Process;
-using WelvoVel.Libraries;
-using WelvoVel.Modules.MessageBox.ViewModels;
 using WelvoVel.Enums;
 using System.Windows;
 using SyreTro.Modules.Chameleon.Models;
-using WelvoVel.Modules.CS1200Interface.Adaptor;
 
 namespace SyreTro.Modules.LeakCheck.Process
 {

@@ -60,8 +60,8 @@ namespace SyreTro.Modules.LeakCheck.Process
             var parameters = new LeakCheckParameters();
 
             var now = DateTime.Now;
-            var restrictor = RestrictorTypes.Automatic;
-            var ballast    = BallastTypes.Medium;
+            var restrictor = RestrictorTypes.Restrictor0;
+            var ballast    = BallastTypes.Ballast100cc;
 
             if ( !IsCS1200Only )
             {
@@ -87,7 +87,7 @@ namespace SyreTro.Modules.LeakCheck.Process
             {
                 CS1200SerialNumber       = CS1200SerialNumber,
                 MaxLeakRate              = FlowRateFormatter.Format( MaxLeakRate, false ),
-                MQTValue                 = MQTTypes.Enabled,
+                MQTValue                 = MQTTypes.WithMQT,
                 RecommendedRestrictor    = parameters.Report.ClassifiedRestrictor,
                 RequiredBallast          = ballast
             };
@@ -100,7 +100,7 @@ namespace SyreTro.Modules.LeakCheck.Process
                                                                                              parameters.Method.RequiredBallast.VolumeML(), 
                                                                                              parameters.Method.MQTValue.VolumeML(), 
                                                                                              0.0, // Extra Volume is always zero for now, until we find out if it's needed.
-                                                                                             extraFittingUsed: Core.Configuration.IsExtraFittingUsed );
+                                                                                             usingExtraFitting: Core.Configuration.IsExtraFittingUsed );
 
             return parameters;
         }
@@ -125,7 +125,7 @@ namespace SyreTro.Modules.LeakCheck.Process
                 var parameters = BuildParameters();
 
                 InitializeDatabase( parameters );
-                RunLeakCheckAndGetIsCancelled( parameters, runLeakTestOnly: true );
+                RunLeakCheckAndGetIsCancelled( parameters, isStandAloneLeakCheck: true );
                 // Stop time and duration are set before the report is saved, so the stored record
                 // includes them.
                 SetReportStopTimeAndDuration( parameters.Report );
@@ -149,11 +149,11 @@ namespace SyreTro.Modules.LeakCheck.Process
         /// </summary>
         private void Initialize()
         {
-            FlowController     = ManifoldVolume.BallastVolume;
+            FlowController     = ManifoldVolume.FPWithCS1200E;
             CS1200SerialNumber = "No Serial Number";
             IsCS1200Only       = false;
-            AttachedBallast    = BallastTypes.Medium;
-            Restrictor         = RestrictorTypes.Automatic;
+            AttachedBallast    = BallastTypes.Ballast100cc;
+            Restrictor         = RestrictorTypes.Restrictor0;
             MaxLeakRate        = Core.Configuration.MaxAllowedLeakRate;
         }
         #endregion // Helpers

@@ -21,7 +21,7 @@ namespace SyreTro.Modules.MethodNavBar.Models
         /// </summary>
         internal MethodNavBar( TopNavMenu.ViewModels.TopNavMenuViewModel topNavMenu ) : base()
         {
-            SetInitialLastSelection( () => IsMethodSelected );
+            SetInitialLastSelection( PropertySupport.ExtractPropertyName( () => IsMethodSelected ) );
             
             EnableRememberLastSelectedItem();
 

@@ -1,4 +1,3 @@
-using WelvoVel.Modules.Override.Models;
 
 namespace SyreTro.Modules.Override.Models
 {

@@ -88,7 +88,7 @@ namespace SyreTro.Modules.Override.Models
          }
          set
          {
-            SetProperty(ref _IsOverrideEnabled, true, "IsOverrideEnabled");
+            SetProperty(ref _IsOverrideEnabled, value, "IsOverrideEnabled");
          }
       }
 

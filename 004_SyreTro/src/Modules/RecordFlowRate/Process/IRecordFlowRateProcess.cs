@@ -1,4 +1,3 @@
-using WelvoVel.Modules.Commands.Process;
 using WelvoVel.Enums;
 using System.Windows;
 using SyreTro.Modules.Chameleon.Models;

@@ -147,7 +147,7 @@ namespace SyreTro.Modules.RecordFlowRate.Process
 			var recordFlowRateParameters = new RecordFlowRateParameters
 			{
 				Report = new ReportModel(),
-				Restrictor = RestrictorTypes.NullRestrictor,
+				Restrictor = RestrictorTypes.Error,
 				TargetFlowRate = TargetFlowRate
 			};
 
@@ -253,8 +253,8 @@ namespace SyreTro.Modules.RecordFlowRate.Process
 		/// </summary>
 		private void Initialize()
 		{
-			FlowController = ManifoldVolume.Small;
-			AttachedBallast = BallastTypes.Small;
+			FlowController = ManifoldVolume.FPWithCS1200E;
+			AttachedBallast = BallastTypes.NoBallast;
 			MQTConfiguration = Core.Configuration.DefaultMQTSetting;
 			TargetFlowRate = 3.6;
 			IsAutoRangeMode = true;

@@ -10,6 +10,7 @@ using System.Linq;
 
 namespace SyreTro.Modules.Reports.Models
 {
+    using Calibration = SyreTro.Database.SQL2015.Calibration;
     /// <summary>
     /// Marked as a data object so report designers list the Select methods below; each call opens
     /// and closes its own context on the "FPSQL2015EntitiesLive" connection.
@@ -374,7 +375,7 @@ namespace SyreTro.Modules.Reports.Models
                 try
                 {
                     var data = from qry in context.Calibrations
-                               where qry.ReportDate != null & qry.CalibrationDuration > 0
+                               where qry.ReportDate != null && qry.CalibrationDuration > 0
                                orderby qry.ReportDate descending
                                select qry;
 

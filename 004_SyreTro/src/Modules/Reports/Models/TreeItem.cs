@@ -1,4 +1,3 @@
-using SyreTro.Infrastructure.Models.Base;
 using Prism.Mvvm;
 using System;
 

@@ -12,6 +12,7 @@ using System.Windows;
 
 namespace SyreTro.Modules.Reports.ViewModels
 {
+    using Calibration = SyreTro.Database.SQL2015.Calibration;
     /// <summary>
     /// Backs the calibration list and chart: fills Items with one grouping at a time and charts up
     /// to five ticked calibrations.

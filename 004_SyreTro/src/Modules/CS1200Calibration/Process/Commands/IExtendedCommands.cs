@@ -1,7 +1,5 @@
 using Belrador.MVVM.Commands;
 using Belrador.MVVM.Process.Commands;
-using WelvoVel.Interfaces;
-using WelvoVel.Modules.MessageBox.ViewModels;
 
 namespace SyreTro.Modules.CS1200Calibration.Process.Commands
 {

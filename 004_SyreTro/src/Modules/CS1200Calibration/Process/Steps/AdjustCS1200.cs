@@ -131,7 +131,7 @@ namespace SyreTro.Modules.CS1200Calibration.Process.Steps
             {
                 if (IsCommunicating == false)
                 {
-                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.NoCS1200Connection));
+                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Communication));
                 }
                 
                 switch (_CurrentAdjustCS1200Sequence)
@@ -158,7 +158,7 @@ namespace SyreTro.Modules.CS1200Calibration.Process.Steps
             }
             catch (Exception exception)
             {
-                SetError(String.Format("{0}. Message: {1}.", ErrorDictionary.GetErrorMessage(BelradorErrorTypes.InternalFailure), exception.Message));
+                SetError(String.Format("{0}. Message: {1}.", ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Step), exception.Message));
                 IsErrored = true;
             }
         }

@@ -71,7 +71,7 @@ namespace SyreTro.Modules.CS1200Calibration.Process.Steps
             {
                 if (IsCommunicating == false)
                 {
-                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.NoCS1200Connection));
+                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Communication));
                 }
 
                 // Runs once per step; the timer is stopped right after so the result comes from a
@@ -83,7 +83,7 @@ namespace SyreTro.Modules.CS1200Calibration.Process.Steps
             }
             catch (Exception exception)
             {
-                SetError(String.Format("{0}. Message: {1}.", ErrorDictionary.GetErrorMessage(BelradorErrorTypes.InternalFailure), exception.Message));
+                SetError(String.Format("{0}. Message: {1}.", ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Step), exception.Message));
                 IsErrored = true;
             }
         }

@@ -73,7 +73,7 @@ namespace SyreTro.Modules.CS1200Calibration.Process.Steps
             {
                 if (!IsCommunicating)
                 {
-                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.DEVICE_IS_NOT_COMMUNICATING));
+                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Communication));
                 }
 
                 // The messages are set only once, so the tick does not overwrite any later status
@@ -88,7 +88,7 @@ namespace SyreTro.Modules.CS1200Calibration.Process.Steps
             catch (Exception e)
             {
                 SetError(string.Format("{0}. Message: {1}.",
-                    ErrorDictionary.GetErrorMessage(BelradorErrorTypes.ERROR_DURING_CALIBRATION_PROCESS),
+                    ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Step),
                     e.Message));
                 IsErrored = true;
             }

@@ -1,12 +1,8 @@
 using BraveVel.Globalization.Dictionaries;
 using BraveVel.Utils;
-using SyreTro.Infrastructure.Repository;
-using SyreTro.Interfaces;
-using SyreTro.Interfaces.Units;
 using SyreTro.Modules.DiagnosticLeakCheck.Models;
 using SyreTro.Modules.DiagnosticLeakCheck.Process.Parameters;
 using SyreTro.Modules.DiagnosticLeakCheck.Process.Steps.Base;
-using SyreTro.Properties;
 using WelvoVel.Modules.FlowProfile;
 using System;
 using System.Linq;
@@ -83,7 +79,7 @@ namespace SyreTro.Modules.DiagnosticLeakCheck.Process.Steps
                 // A lost connection is turned into an exception so the catch below marks the step
                 // errored.
                 if (IsCommunicating == false)
-                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.CS1200_NOT_COMMUNICATING));
+                    throw new Exception(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Communication));
 
                 // Completion is checked before recording, so no sample is taken on the tick that
                 // finishes the run.
@@ -130,7 +126,7 @@ namespace SyreTro.Modules.DiagnosticLeakCheck.Process.Steps
             {
                 // Any failure, including a lost connection, is reported in the error field and
                 // stops further processing.
-                SetError($"{ErrorDictionary.GetErrorMessage(BelradorErrorTypes.GENERIC)}. Message: {ex.Message}.");
+                SetError($"{ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Step)}. Message: {ex.Message}.");
                 IsErrored = true;
             }
         }

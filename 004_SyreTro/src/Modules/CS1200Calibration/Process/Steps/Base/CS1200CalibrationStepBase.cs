@@ -35,7 +35,7 @@ namespace SyreTro.Modules.CS1200Calibration.Process.Steps.Base
         /// </summary>
         public override void MoveMotor(CS1200SpinDirections direction, int stepsToMove)
         {
-            if (direction == CS1200SpinDirections.Counterclockwise)
+            if (direction == CS1200SpinDirections.Open)
             {
                 Parameters.RelativeStepPosition -= stepsToMove;
             }

@@ -1,0 +1,8 @@
+using SyreTro.Infrastructure.Models;
+
+namespace SyreTro.Modules.ClassifyRestrictor.Process.Parameters
+{
+    internal sealed class ClassifyRestrictorParameters : ProcessParametersBase
+    {
+    }
+}
