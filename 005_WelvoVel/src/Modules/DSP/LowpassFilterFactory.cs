@@ -7,6 +7,7 @@ namespace WelvoVel.Modules.DSP
         #region Fields
 
         private const double DEFAULT_FREQUENCY_PERCENT = 0.05;
+        private const int MAX_SEED_COUNT = 1000;
         private const int PARTIAL_SEED_COUNT = 5;
         private const int RATE_PER_HOUR_SECS = 3600;
 
@@ -110,7 +111,8 @@ namespace WelvoVel.Modules.DSP
 
         /// <summary>
         /// Feeds the seed until the output has equalled it exactly on 20 calls. Those calls need
-        /// not be consecutive, because the count never resets.
+        /// not be consecutive, because the count never resets. A seed the output never equals
+        /// (infinite, NaN) stops after MAX_SEED_COUNT calls.
         /// </summary>
         private static void SeedLowPassFilter(LowpassFilter lowPassFilter, double seedFlowRate)
         {
@@ -123,7 +125,7 @@ namespace WelvoVel.Modules.DSP
             float filterResult = -1;
             int stableCount = 0;
             int i = 0;
-            while (stableCount < 20)
+            while (stableCount < 20 && i < MAX_SEED_COUNT)
             {
                 i++;
                 filterResult = lowPassFilter.Process(preseedValue);

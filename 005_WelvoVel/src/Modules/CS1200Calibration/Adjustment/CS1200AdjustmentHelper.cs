@@ -123,7 +123,8 @@ namespace WelvoVel.Modules.CS1200Calibration.Adjustment
 
         private void CheckForNoChange()
         {
-            if (GetDidNoChangeOccur())
+            IsFlowNotChanging = GetDidNoChangeOccur();
+            if (IsFlowNotChanging)
             {
                 DecrementOvershootCount();
             }
@@ -331,13 +332,7 @@ namespace WelvoVel.Modules.CS1200Calibration.Adjustment
 
         private void GetPreviousReadingIfNecessary()
         {
-            // Set only once, so later step rates are measured from that first reading rather than
-            // from the latest one.
-            if (_Data.PreviousReading.HasValue)
-            {
-                return;
-            }
-
+            // The reading before the current one, so each step rate spans the last move only.
             if (_Data.OrderedFlowRatesByStepPosition.Count == 1)
             {
                 _Data.IsFirstReading = true;
@@ -345,7 +340,7 @@ namespace WelvoVel.Modules.CS1200Calibration.Adjustment
             }
 
             _Data.IsFirstReading = false;
-            _Data.PreviousReading = _Data.CurrentReading;
+            _Data.PreviousReading = _Data.OrderedFlowRatesByStepPosition[_Data.OrderedFlowRatesByStepPosition.Count - 2];
         }
 
         private int GetStepsUsingDefaultStepAdjustmentFactor()

@@ -325,6 +325,7 @@ namespace WelvoVel.Modules.CS1200Calibration.Verification
             if (!isNextReadingDropping)
             {
                 _IsErrorNoDropOff = true;
+                _Data.IsErrorNoDropOff = true;
                 return; //DropOffPointInRange = false
             }
 
@@ -358,6 +359,8 @@ namespace WelvoVel.Modules.CS1200Calibration.Verification
             DropOffFailReason = "N/A";
             FindHighestFlowRate();
             SetDropOffLowThreshold();
+            _Data.HighestFlowRate = _HighestFlowRate;
+            _Data.LowDropOffThreshold = _LowDropOffThreshold;
         }
 
         private bool IsCalibrationNotRestrictiveEnough()

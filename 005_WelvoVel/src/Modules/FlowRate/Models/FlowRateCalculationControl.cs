@@ -14,7 +14,7 @@ namespace WelvoVel.Modules.FlowRate.Models
         private FlowRateCalculator _FlowRateCalculator;
         private bool _IsWorking;
 
-        public FlowRateCalculationControl(EventAggregator eventAggregator, byte deviceId, double startingVolumeML) : base(eventAggregator)
+        public FlowRateCalculationControl(EventAggregator eventAggregator, byte deviceId, double startingVolumeML) : base(eventAggregator, false)
         {
             _DeviceId = deviceId;
             Initialize(startingVolumeML);

@@ -18,7 +18,7 @@ namespace WelvoVel.Modules.FlowRate.Models
         private double _SampleIntervalSec;
 
         public FlowRateCalculator(EventAggregator eventAggregator, byte deviceId,
-            double currentVolume, double currentAtmospherePsia, double sampleInterval = SAMPLE_INTERVAL_SEC) : base(eventAggregator)
+            double currentVolume, double currentAtmospherePsia, double sampleInterval = SAMPLE_INTERVAL_SEC) : base(eventAggregator, false)
         {
             _DeviceId = deviceId;
             _SampleIntervalSec = sampleInterval;

@@ -232,20 +232,13 @@ namespace WelvoVel.Modules.Pressure.Models
             double answer = 1;
             // A zero or negative interval gives a window of 1 whatever secondsAveraged is.
             if (communicationIntervalMS <= 0) { return 1; } // Guard against divide by zero
-            if (communicationIntervalMS > 1000)
-            {
-                answer = communicationIntervalMS / 1000;
-            }
-            else
-            {
-                answer = 1000d / communicationIntervalMS;
-            }
+            answer = 1000d / communicationIntervalMS;
 
             double num = (answer) * secondsAveraged;
 
             // Rounds to the nearest whole reading, e.g. 30 ms over 2 s is 33.3 * 2 = 66.7, giving
-            // 67.
-            return Convert.ToInt32(num);
+            // 67; slow polls (over 4000 ms for 2 s) still keep one reading.
+            return Math.Max(1, Convert.ToInt32(num));
         }
 
         private void Initialize(int communicationIntervalMS, int secondsAveraged)
