@@ -164,9 +164,8 @@ namespace SyreTro.Modules.Chameleon.Models
 		}
 
 		/// <summary>
-		/// Several rates share a restrictor: 50 and 100 map to CCMin50, and 150 and 200 map to
-		/// CCMin107. The flow rate cannot be recovered from the restrictor type. Any other value
-		/// gives Unknown.
+		/// Several rates share a restrictor: 50 and 100 map to #1, and 150 and 200 map to #0. The
+		/// flow rate cannot be recovered from the restrictor type. Any other value gives Error.
 		/// </summary>
 		public static RestrictorTypes ConvertToRestrictorTypes(RestrictedSamplerFlowRates value)
 		{
