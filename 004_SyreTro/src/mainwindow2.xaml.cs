@@ -4,7 +4,6 @@ using System;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
-using Telerik.Windows.Controls.ScreenTips;
 
 namespace SyreTro
 {

@@ -5,7 +5,7 @@ namespace SyreTro.Modules.Chameleon.Views
     public partial class ChameleonView : UserControl
     {
         /// <summary>
-        /// Loads the XAML layout, which holds only an empty grid.
+        /// Loads the XAML layout.
         /// </summary>
         public ChameleonView()
         {

@@ -5,7 +5,7 @@ namespace SyreTro.Modules.FlowProfile.Views
     public partial class RecordFlowProfileView : UserControl
     {
         /// <summary>
-        /// Loads the markup for this control, which declares no content.
+        /// Loads the markup for this control.
         /// </summary>
         public RecordFlowProfileView()
         {

@@ -39,6 +39,8 @@ namespace SyreTro.Modules.Reports.Views
         public TreeView()
         {
             InitializeComponent();
+            // The tree's own SelectedItem cannot be bound to, so each selection is passed on here.
+            RadTreeView1.SelectedItemChanged += (sender, e) => SelectedItemTreeView = e.NewValue;
         }
         #endregion (internal implementation)
     }

@@ -10,7 +10,7 @@ namespace SyreTro.Modules.ReportsNavBar.Views
         /// </summary>
         public ReportsNavBarView()
         {
-            // Loads the markup, which declares no child elements.
+            // Loads the markup; the bindings live there.
             InitializeComponent();
         }
 

@@ -1,4 +1,3 @@
-using SyreTro.Modules.Messaging.Events;
 using SyreTro.Modules.SettingsNavBar.ViewModels;
 using System.Windows.Controls;
 
