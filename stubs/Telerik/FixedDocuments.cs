@@ -14,6 +14,34 @@ namespace Telerik.Windows.Documents.Fixed.Model
     {
         public Size Size { get; set; }
     }
+
+    public class RadFixedDocument
+    {
+        public RadFixedPageCollection Pages { get; } = new RadFixedPageCollection();
+    }
+
+    public class RadFixedPageCollection : List<RadFixedPage>
+    {
+        public RadFixedPage AddPage()
+        {
+            var page = new RadFixedPage();
+            Add(page);
+            return page;
+        }
+    }
+}
+
+namespace Telerik.Windows.Documents.Fixed.FormatProviders.Pdf
+{
+    /// <summary>
+    /// Plain stand-in: a PDF writer is not rebuilt, so Export writes nothing to the stream.
+    /// </summary>
+    public class PdfFormatProvider
+    {
+        public void Export(Telerik.Windows.Documents.Fixed.Model.RadFixedDocument document, System.IO.Stream output)
+        {
+        }
+    }
 }
 
 namespace Telerik.Windows.Documents.Fixed.Model.Resources
