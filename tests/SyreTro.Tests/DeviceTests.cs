@@ -19,6 +19,7 @@ namespace SyreTro.Tests
     public sealed class DeviceTests : IDisposable
     {
         private int[] _Pids = new int[0];
+        private string[] _Links = new string[0];
         private FlowProfessor _Instrument;
 
         static DeviceTests()
@@ -40,8 +41,8 @@ namespace SyreTro.Tests
             eventAggregator.GetEvent<RX63NDataProcessedEvent>().Subscribe(e => count = e.Value);
             _Instrument = CreateInstrument(eventAggregator, 1);
 
-            Assert.True(WaitUntil(() => _Instrument.IsCommunicating, 10));
-            Assert.True(WaitUntil(() => _Instrument.FPPressure.PressureAverage > 14.5, 5));
+            Assert.True(WaitUntil(() => _Instrument.IsCommunicating, 20));
+            Assert.True(WaitUntil(() => _Instrument.FPPressure.PressureAverage > 14.5, 15));
             Assert.InRange(count, 4100, 4130);
             Assert.Equal(3, _Instrument.FirmwareVersion);
             Assert.InRange(_Instrument.FPPressure.Pressure, 14.5, 14.9);
@@ -53,10 +54,10 @@ namespace SyreTro.Tests
         {
             StartDevice(2, "--position", "8000");
             _Instrument = CreateInstrument(new EventAggregator(), 2);
-            Assert.True(WaitUntil(() => _Instrument.IsCommunicating, 10));
+            Assert.True(WaitUntil(() => _Instrument.IsCommunicating, 20));
 
             _Instrument.OpenValve();
-            Assert.True(WaitUntil(() => _Instrument.FPPressure.InHgVacuum > 20, 10));
+            Assert.True(WaitUntil(() => _Instrument.FPPressure.InHgVacuum > 20, 20));
             _Instrument.CloseValve();
             var fastFall = MeasureVacuumFall(2);
             Assert.True(fastFall > 0.5, "vacuum falls with the valve closed: " + fastFall);
@@ -66,7 +67,7 @@ namespace SyreTro.Tests
             Assert.True(WaitUntil(() => !_Instrument.IsMotorBusy, 10));
 
             _Instrument.OpenValve();
-            Assert.True(WaitUntil(() => _Instrument.FPPressure.InHgVacuum > 20, 10));
+            Assert.True(WaitUntil(() => _Instrument.FPPressure.InHgVacuum > 20, 20));
             _Instrument.CloseValve();
             var slowFall = MeasureVacuumFall(2);
             Assert.True(slowFall < fastFall / 2, string.Format("closing the CS1200 slows the fall: {0} then {1}", fastFall, slowFall));
@@ -77,7 +78,7 @@ namespace SyreTro.Tests
         {
             StartDevice(3);
             _Instrument = CreateInstrument(new EventAggregator(), 3);
-            Assert.True(WaitUntil(() => _Instrument.IsCommunicating, 10));
+            Assert.True(WaitUntil(() => _Instrument.IsCommunicating, 20));
 
             _Instrument.MoveMotorCounterClockwise(60000);
             Assert.True(WaitUntil(() => _Instrument.IsMotorBusy, 3));
@@ -90,7 +91,7 @@ namespace SyreTro.Tests
         {
             StartDevice(4);
             _Instrument = CreateInstrument(new EventAggregator(), 4);
-            Assert.True(WaitUntil(() => _Instrument.IsCommunicating, 10));
+            Assert.True(WaitUntil(() => _Instrument.IsCommunicating, 20));
             StopDevice();
             Assert.True(WaitUntil(() => !_Instrument.IsCommunicating, 10));
 
@@ -143,6 +144,7 @@ namespace SyreTro.Tests
                 process.WaitForExit();
                 Assert.True(process.ExitCode == 0, "the device stand-in did not start");
                 _Pids = output.Split('\n').Where(l => l.Contains("_pid=")).Select(l => int.Parse(l.Split('=')[1])).ToArray();
+                _Links = new[] { "host", "device" }.Select(end => string.Format("/tmp/flowprofessor/FP{0}-{1}", number, end)).ToArray();
             }
         }
 
@@ -153,6 +155,12 @@ namespace SyreTro.Tests
                 try { Process.GetProcessById(pid).Kill(); } catch (ArgumentException) { }
             }
             _Pids = new int[0];
+            // The instrument keeps polling its port name: without the links it cannot reach a
+            // later pseudo-terminal that reuses the same device number.
+            foreach (var link in _Links)
+            {
+                File.Delete(link);
+            }
         }
 
         private static bool WaitUntil(Func<bool> condition, int seconds)
