@@ -121,6 +121,7 @@ namespace SyreTro.Modules.ClassifyRestrictor.Process
 			try
 			{
 				var parameters = BuildParameters();
+				InitializeDatabase(parameters);
 				var isCancelled = IsAutoRangeMode && RunAutoRangeAndGetIsCancelled(parameters);
 				StepStatusController.ResetAll();
 				StepStatusController.SetTitleAndStepDescriptions("Classify Restrictor", "Measuring", "", "", "");
@@ -131,6 +132,8 @@ namespace SyreTro.Modules.ClassifyRestrictor.Process
 					parameters.Report.ClassifiedRestrictor = restrictor.RestrictorValue.ConvertToString();
 					StepStatusController.SetStatus(string.Format("Classified restrictor: {0} ({1} cc/min)", restrictor.DisplayName, parameters.LastRecordedFlowRate));
 				}
+				SetReportStopTimeAndDuration(parameters.Report);
+				LoadReportIntoDatabase(parameters);
 			}
 			catch (Exception ex)
 			{
