@@ -1,5 +1,4 @@
 using Belrador.MVVM.Models;
-using System;
 using WelvoVel.Modules.Communication;
 
 namespace WelvoVel.Modules.RX63N
@@ -8,7 +7,7 @@ namespace WelvoVel.Modules.RX63N
     /// One RX63N board: the command frame and replies (RX63NData) and the serial link that polls
     /// the board with that frame. Comport 0 gives a disabled link that never opens a port.
     /// </summary>
-    public class RX63NModel : IRX63N, IRefreshable, IDisposable
+    public class RX63NModel : IRX63N, IRefreshable
     {
         private readonly RX63NData _Data;
         private readonly SerialCommunication _SerialCommunication;
@@ -66,11 +65,6 @@ namespace WelvoVel.Modules.RX63N
         public void CloseValve()
         {
             _Data.CloseValve();
-        }
-
-        public void Dispose()
-        {
-            _SerialCommunication.Dispose();
         }
 
         public void KillMotor()
