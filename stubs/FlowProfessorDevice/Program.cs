@@ -29,7 +29,6 @@ namespace FlowProfessorDevice
 
             using (SerialPort port = new SerialPort(args[0], 115200, Parity.None, 8, StopBits.One))
             {
-                port.ReadTimeout = 100;
                 port.Open();
                 Console.WriteLine("ready {0}", args[0]);
                 try
@@ -46,8 +45,8 @@ namespace FlowProfessorDevice
 
         /// <summary>
         /// Frames are read by length, since 13 can occur inside one. A frame whose byte 19 is not
-        /// 13 is out of step: bytes are dropped until one fits; a part frame left after a pause
-        /// of 100 ms is dropped as broken.
+        /// 13 is out of step: bytes are dropped until one fits; a part frame whose last byte came
+        /// more than 100 ms before the next is dropped as broken.
         /// </summary>
         private static void Serve(SerialPort port, DeviceModel model)
         {
@@ -55,20 +54,18 @@ namespace FlowProfessorDevice
             byte[] chunk = new byte[256];
             Stopwatch clock = Stopwatch.StartNew();
             double lastSeconds = 0;
+            double lastByteSeconds = 0;
             byte lastCommand = 0;
             bool wasValveOpen = false;
             while (true)
             {
-                int read;
-                try
-                {
-                    read = port.Read(chunk, 0, chunk.Length);
-                }
-                catch (TimeoutException)
+                int read = port.Read(chunk, 0, chunk.Length);
+                double now = clock.Elapsed.TotalSeconds;
+                if (now - lastByteSeconds > 0.1)
                 {
                     pending.Clear();
-                    continue;
                 }
+                lastByteSeconds = now;
                 for (int i = 0; i < read; i++)
                 {
                     pending.Add(chunk[i]);
