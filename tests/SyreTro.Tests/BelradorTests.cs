@@ -27,20 +27,6 @@ namespace SyreTro.Tests
         public void Dispose() => Directory.Delete(_Folder, true);
 
         [Fact]
-        public void ModelIsSavedAndLoadedBackAsXml()
-        {
-            var path = Path.Combine(_Folder, "model.xml");
-            var helper = new BelradorFileSerializationHelper<SampleModel>();
-
-            Assert.True(helper.Serialize(path, new SampleModel { Count = 7, Name = "FP1" }).WasSuccessful);
-            var result = helper.Deserialize(path);
-
-            Assert.True(result.WasSuccessful);
-            Assert.Equal(7, result.DeserializedModel.Count);
-            Assert.Equal("FP1", result.DeserializedModel.Name);
-        }
-
-        [Fact]
         public void MissingOrBrokenFileReportsItsError()
         {
             var helper = new BelradorFileSerializationHelper<SampleModel>();

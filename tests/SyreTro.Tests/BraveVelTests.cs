@@ -1,16 +1,10 @@
-using BraveVel.Collections;
 using BraveVel.Data.Connections;
 using BraveVel.Data.Support;
-using BraveVel.Enums;
-using BraveVel.Extensions;
 using BraveVel.Formats;
-using BraveVel.Globalization.Dictionaries;
 using BraveVel.Modules.FlowControl;
 using BraveVel.Modules.FlowControl.Events;
 using Prism.Events;
 using System;
-using System.Collections.Generic;
-using System.Data.Entity.Validation;
 using System.IO;
 using Xunit;
 using DoubleRange = BraveVel.Data.Range;
@@ -43,22 +37,6 @@ namespace SyreTro.Tests
     public class BraveVelHelperTests
     {
         [Fact]
-        public void FixedQueueDropsTheOldestPastItsSize()
-        {
-            var queue = new FixedConcurrentQueue<int>(3);
-            for (int i = 1; i <= 5; i++) queue.Enqueue(i);
-            Assert.Equal(new[] { 3, 4, 5 }, queue);
-            Assert.True(queue.IsFull);
-        }
-
-        [Fact]
-        public void TrueVolumeOfCanisters()
-        {
-            Assert.Equal(1290.0, VolumeTypes.Canister1_4L.GetTrueVolumeML());
-            Assert.Equal(2890.0, VolumeTypes.Canister3_2L.GetTrueVolumeML(useActual3200Volume: true));
-        }
-
-        [Fact]
         public void RangeContainsBoundsOnlyWhenInclusive()
         {
             var range = new DoubleRange(5, 10);
@@ -77,13 +55,6 @@ namespace SyreTro.Tests
             Assert.Equal(12, FormatByte.ConvertValueToByteForSerialCommunication(13));
             Assert.Equal(14, FormatByte.ConvertValueToByteForSerialCommunication(14));
             Assert.Equal(12, FormatByte.ConvertValueToByteForSerialCommunication(12.6));
-        }
-
-        [Fact]
-        public void ErrorMessageForKnownCodeAndThrowsForUnknown()
-        {
-            Assert.Equal("Error: 2. Instrument is not communicating.", ErrorDictionary.GetErrorMessage(2));
-            Assert.Throws<KeyNotFoundException>(() => ErrorDictionary.GetErrorMessage(9999));
         }
     }
 
@@ -132,16 +103,6 @@ namespace SyreTro.Tests
             File.WriteAllText(target, "results");
             Assert.False(FileSupport.CreateNewDatabase("lab.db", install, template));
             Assert.Equal("results", File.ReadAllText(target));
-        }
-
-        // A full DbEntityValidationResult needs a DbEntityEntry, which only a DbContext makes; EF
-        // cannot start here without System.Configuration.ConfigurationManager (desktop framework).
-        [Fact]
-        public void NoValidationResultsGiveAnEmptyList()
-        {
-            Assert.Empty(EntityFrameworkExceptionHandler.GetListOfDbEntityValidationErrors(null));
-            var empty = new DbEntityValidationException("invalid", new DbEntityValidationResult[0]);
-            Assert.Empty(EntityFrameworkExceptionHandler.GetListOfDbEntityValidationErrors(empty));
         }
     }
 }

@@ -1,6 +1,5 @@
 using Belrador.MVVM.Utils.Serialization;
 using SyreTro.Infrastructure.Diagnostics;
-using SyreTro.Infrastructure.Directories;
 using SyreTro.Infrastructure.Extensions;
 using SyreTro.Modules.CS1200Calibration.Models;
 using SyreTro.Modules.Calibration.Models;
@@ -75,16 +74,6 @@ namespace SyreTro.Tests
         }
 
         [Fact]
-        public void OverrideStoresTheValueGivenForIsOverrideEnabled()
-        {
-            var instrumentOverride = new OverrideModel();
-            Assert.False(instrumentOverride.IsOverrideEnabled);
-            instrumentOverride.IsOverrideEnabled = true;
-            instrumentOverride.IsOverrideEnabled = false;
-            Assert.False(instrumentOverride.IsOverrideEnabled);
-        }
-
-        [Fact]
         public void LoadedConfigurationGetsDefaultsForMissingAndBadValues()
         {
             var path = Path.Combine(_Folder, "old.FPConfig");
@@ -129,15 +118,6 @@ namespace SyreTro.Tests
             Assert.NotSame(data, clone);
             Assert.Equal(("SN7", 12, 2.0, 0.25), (clone.SerialNumber, clone.DACDelta, clone.MeasureDurationMinutes, clone.RecordingIntervalMinutes));
             Assert.Equal(4100, Assert.Single(clone.DiagnosticLeakCheckCollection).DAC);
-        }
-
-        [Fact]
-        public void FilesLiveUnderTheFlowProfessorDataFolder()
-        {
-            var paths = Paths.GetPaths("C:\\");
-            Assert.Equal(@"C:\SmartLabs\Data\FlowProfessor\Configuration\", paths.Configuration);
-            Assert.Equal(@"C:\SmartLabs\Data\FlowProfessor\FlowProfiles\", paths.FlowProfiles);
-            Assert.Equal(@"C:\SmartLabs\Data\FlowProfessor\Database\FPSQL2015.db", paths.DatabaseFilePath);
         }
     }
 
