@@ -11,7 +11,7 @@ namespace WelvoVel.Modules.Communication
     /// action. A timeout or a port that cannot be opened raises the bytes read so far (possibly
     /// none), so the device shows as not communicating. Created without parameters it is disabled.
     /// </summary>
-    public class SerialCommunication : IDisposable
+    public class SerialCommunication
     {
         private readonly SerialCommunicationParameters _Parameters;
         private readonly object _Lock = new object();
@@ -80,11 +80,6 @@ namespace WelvoVel.Modules.Communication
         {
             Stop();
             Start();
-        }
-
-        public void Dispose()
-        {
-            Stop();
         }
 
         private void Poll()
