@@ -1,6 +1,8 @@
 using Belrador.MVVM.Utils.Serialization;
+using Prism.Events;
 using SyreTro.Infrastructure.Diagnostics;
 using SyreTro.Infrastructure.Extensions;
+using SyreTro.Infrastructure.Models.Instruments;
 using SyreTro.Modules.CS1200Calibration.Models;
 using SyreTro.Modules.Calibration.Models;
 using SyreTro.Modules.Chameleon.Models;
@@ -243,6 +245,13 @@ namespace SyreTro.Tests
             Assert.Equal(FPDevices.FP3, FPDevicesConverter.FromObject("FP3"));
             Assert.Equal(FPDevices.None, FPDevicesConverter.FromObject("fp3"));
             Assert.Equal(FPDevices.None, FPDevicesConverter.FromObject(null));
+        }
+
+        [Fact]
+        public void UnitWithoutAComportKeepsItsOwnDeviceId()
+        {
+            var parameters = InstrumentParametersFactory.Create(new EventAggregator(), FPDevices.FP3, new ConfigurationModel(), 0, false);
+            Assert.Equal(3, InstrumentFactory.Create(parameters).DeviceId);
         }
     }
 

@@ -22,10 +22,10 @@ namespace SyreTro.Infrastructure.Models.Instruments
         }
 
         /// <summary>
-        /// Disabled form: only FPDevice is set, so no flow-rate control exists and no pressure
-        /// events are handled.
+        /// Disabled form: only FPDevice and its device id are set, so no flow-rate control exists
+        /// and no pressure events are handled.
         /// </summary>
-        internal Instrument(FPDevices fpDevice)
+        internal Instrument(FPDevices fpDevice) : base(new FlowProfessorParameters { DeviceId = fpDevice.GetDeviceId() })
         {
             FPDevice = fpDevice;
         }
