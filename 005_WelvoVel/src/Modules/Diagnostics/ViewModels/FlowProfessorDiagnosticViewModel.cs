@@ -98,6 +98,7 @@ namespace WelvoVel.Modules.Diagnostics.ViewModels
             {
                 return;
             }
+            OnPropertyChanged("IsCommunicating");
 
             if (OpenCS1200Command != null)
             {
@@ -158,7 +159,17 @@ namespace WelvoVel.Modules.Diagnostics.ViewModels
             // Busy state comes from the child view model, so its changes must re-query command
             // availability.
             RX63NDiagnosticViewModel.PropertyChanged += RX63NDiagnosticViewModel_PropertyChanged;
+            FlowProfessor.FPPressure.PropertyChanged += FlowProfessorPressure_PropertyChanged;
             FPPressure = new FPPressureViewModel(EventAggregator, FlowProfessor.DeviceId);
+        }
+
+        private void FlowProfessorPressure_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            // Gain and Zero are read from the device's FPPressure.
+            if (e.PropertyName == "Gain" || e.PropertyName == "Zero")
+            {
+                OnPropertyChanged(e.PropertyName);
+            }
         }
 
         private void KillMotorExecute(object arg)
