@@ -28,7 +28,7 @@ namespace WelvoVel.Modules.Methods.ViewModels
 		/// <summary>
 		/// Initialize uses this folder as its default when no path is given.
 		/// </summary>
-		public const string DEFAULT_FOLDER = @"C:\ZennoNor\Data\FlowProfessor\Methods\";
+		public const string DEFAULT_FOLDER = @"C:\SmartLabs\Data\FlowProfessor\Methods\";
 
 		private string _CanisterVolumeDisplay;
 
