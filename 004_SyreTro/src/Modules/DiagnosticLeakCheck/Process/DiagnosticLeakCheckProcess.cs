@@ -100,21 +100,21 @@ namespace SyreTro.Modules.DiagnosticLeakCheck.Process
                 // record is made.
                 if (string.IsNullOrWhiteSpace(SerialNumber))
                 {
-                    SetError("Enter a serial number to run");
+                    StepStatusController.SetError("Enter a serial number to run");
                     CleanUp();
                     return true;
                 }
 
                 if (MeasureDurationMinutes <= 0)
                 {
-                    SetError("Enter a measure duration greater than zero to run");
+                    StepStatusController.SetError("Enter a measure duration greater than zero to run");
                     CleanUp();
                     return true;
                 }
 
                 if (RecordingIntervalMinutes <= 0)
                 {
-                    SetError("Enter a recording interval greater than zero to run");
+                    StepStatusController.SetError("Enter a recording interval greater than zero to run");
                     CleanUp();
                     return true;
                 }
