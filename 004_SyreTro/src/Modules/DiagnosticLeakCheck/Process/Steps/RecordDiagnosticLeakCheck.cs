@@ -1,5 +1,6 @@
 using BraveVel.Globalization.Dictionaries;
 using BraveVel.Utils;
+using SyreTro.Infrastructure.Directories;
 using SyreTro.Modules.DiagnosticLeakCheck.Models;
 using SyreTro.Modules.DiagnosticLeakCheck.Process.Parameters;
 using SyreTro.Modules.DiagnosticLeakCheck.Process.Steps.Base;
@@ -91,7 +92,7 @@ namespace SyreTro.Modules.DiagnosticLeakCheck.Process.Steps
                     Parameters.Report.VerificationStopTime = DateTime.Now;
                     Parameters.Report.VerificationDuration = (Parameters.Report.VerificationStopTime - Parameters.Report.VerificationStartTime).TotalSeconds;
                     SetStatus("Diagnostic Leak Check Completed");
-                    SetError("View results in\rC:\\ZennoNor\\Data\\FlowProfessor\\SerialNumber-DateAndTime.DLC");
+                    SetError(string.Format("View results in\r{0}SerialNumber-DateAndTime.FP.DLC", Paths.GetPaths("C:\\").FlowProfiles));
                     StopTimer();
                 }
                 else
