@@ -11,8 +11,8 @@ namespace SyreTro.Modules.ClassifyRestrictor.Process
 	using System;
 
 	/// <summary>
-	/// Measures the flow of the attached restrictor with the CS1200 fully open and classifies the
-	/// restrictor by that maximum flow.
+	/// Measures the flow of the attached restrictor, after an auto-range when that mode is on, and
+	/// classifies the restrictor by that flow as its maximum flow; the motor is not moved.
 	/// </summary>
 	internal sealed class ClassifyRestrictorProcess : FPProcessBase<ClassifyRestrictorParameters>, IClassifyRestrictorProcess
 	{
@@ -130,6 +130,8 @@ namespace SyreTro.Modules.ClassifyRestrictor.Process
 				{
 					var restrictor = RestrictorClassifier.GetRestrictorClassUsingMaxFlowRate(Restrictor, parameters.LastRecordedFlowRate);
 					parameters.Report.ClassifiedRestrictor = restrictor.RestrictorValue.ConvertToString();
+					parameters.Report.FinalFlowRate = parameters.LastRecordedFlowRate;
+					StepStatusController.SetStatus("");
 					StepStatusController.SetStatus(string.Format("Classified restrictor: {0} ({1} cc/min)", restrictor.DisplayName, parameters.LastRecordedFlowRate));
 				}
 				SetReportStopTimeAndDuration(parameters.Report);
@@ -137,6 +139,7 @@ namespace SyreTro.Modules.ClassifyRestrictor.Process
 			}
 			catch (Exception ex)
 			{
+				StepStatusController.SetError("");
 				StepStatusController.SetError(ex.Message);
 			}
 			CleanUp();

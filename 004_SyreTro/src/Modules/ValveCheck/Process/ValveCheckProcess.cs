@@ -12,9 +12,9 @@ using WelvoVel.Utils;
 namespace SyreTro.Modules.ValveCheck.Process
 {
     /// <summary>
-    /// Leak check of the valve alone: the FlowProfessor's inlet is capped with nothing attached,
-    /// the manifold is evacuated and the leak rate through the closed valve is measured against
-    /// the configured maximum.
+    /// Leak check of the valve alone: the stand-alone leak check evacuates the manifold (no ballast
+    /// or MQT volume counted), closes the valve and measures the leak rate against the configured
+    /// maximum; it does not prompt to cap the inlet.
     /// </summary>
     internal sealed class ValveCheckProcess : FPProcessBase<ValveCheckParameters>
     {
