@@ -36,6 +36,7 @@ namespace SyreTro.Modules.Reports.Views
             renderer.AddRenderer(new TextBlockRenderer());
             renderer.AddRenderer(new RectangleRenderer());
             renderer.AddRenderer(new ShapeRenderer());
+            renderer.AddRenderer(new ChildrenRenderer());
             renderer.Render(Chart, new FixedContentEditor(page));
             using (var stream = File.Create(dialog.FileName))
             {
