@@ -24,8 +24,9 @@ namespace SyreTro.Infrastructure.Models.Steps
         internal WaitToMeasureFlowRate(CoreBase core, ProcessParametersBase parameters) : base(core, parameters)
         {
             IsTimeOutEnabled = false;
-            // Waits 5 seconds before the measurement starts.
-            _FlowRateWaitToMeasureHelper = new WaitToMeasureHelper(false, 5.0);
+            // The meaning of these arguments lives in WaitToMeasureHelper and is not restated
+            // here.
+            _FlowRateWaitToMeasureHelper = new WaitToMeasureHelper(true, 5.0);
         }
         #endregion
 

@@ -60,11 +60,8 @@ namespace SyreTro.Modules.Reports.Views
 
                 var reportInstance = new Models.CalibrationReport();
                 reportInstance.ReportParameters["CalibrationId"].Value = id;
-                // The serial number parameter gets the serial number stored with that calibration.
-                using (var dataSource = new Models.CalibrationReportObjectDataSource())
-                {
-                    reportInstance.ReportParameters["SerialNumber"].Value = dataSource.GetData(id)?.SerialNumber;
-                }
+                // The serial number parameter gets the same id value as CalibrationId.
+                reportInstance.ReportParameters["SerialNumber"].Value = id;
                 var instanceReportSource = new Telerik.Reporting.InstanceReportSource();
                 instanceReportSource.ReportDocument = reportInstance;
                 this.ReportViewer1.ReportSource = instanceReportSource;
