@@ -47,9 +47,15 @@ namespace BraveVel.Collections
         private void CalculateFlowRate()
         {
             double pressureDifference = this.Last().Value - this.First().Value;
-            // With one item, or two items with the same time, this is zero and the rate comes out
-            // as infinity or NaN.
+            // With one item, or two items with the same time, this is zero and no rate can be
+            // worked out from them.
             double timeDifference = this.Last().DT.Subtract(this.First().DT).TotalSeconds;
+            if (timeDifference == 0)
+            {
+                if (!_FlowRates.Any())
+                    _FlowRates.Enqueue(0.0);
+                return;
+            }
 
             // Pressure change as a fraction of 14.7 atmospheres, times volume, scaled to per
             // minute. Example: 1.47 over 30 s with 6000 gives 0.1*6000*2 = 1200.
