@@ -364,6 +364,8 @@ namespace BraveVel.Modules.FlowControl
             if (_ReservoirPressureReadingsOver2Seconds != null)
                 _ReservoirPressureReadingsOver2Seconds.Clear();
 
+            _IsStaticDAC = false;
+
             // Set last so the published FlowData carries the new setpoints.
             IsFlowing = true;
         }
