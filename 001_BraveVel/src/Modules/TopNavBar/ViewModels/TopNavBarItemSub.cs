@@ -21,9 +21,9 @@ namespace BraveVel.Modules.TopNavBar.ViewModels
         {
             Button = button;
             IsSelectedName = isSelectedName;
-            // Handlers run on a background thread, so IsSelected changes are raised off the UI
-            // thread.
-            SubscribeToEventAggregator(ThreadOption.BackgroundThread);
+            // Handlers run on the publisher's thread, so IsSelected changes are applied in the
+            // order they are published.
+            SubscribeToEventAggregator(ThreadOption.PublisherThread);
         }
 
         // ************************************************** PROPERTIES
