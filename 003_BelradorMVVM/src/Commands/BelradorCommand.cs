@@ -441,9 +441,14 @@ namespace Belrador.MVVM.Commands
     private void bgMain_RunWorkerCompleted( object sender, RunWorkerCompletedEventArgs e )
     {
       // BackgroundWorker raises this on the thread that started it, normally the UI thread; any
-      // exception from the action is left in e.Error and is not rethrown here.
+      // exception from the action is traced here, and Completed is still raised so that the
+      // busy state is released.
       IsBusy = false;
       RaiseCanExecuteChanged();
+      if ( e.Error != null )
+      {
+        System.Diagnostics.Trace.WriteLine( e.Error );
+      }
       RaiseCompleted();
     }
 
