@@ -116,6 +116,13 @@ namespace Belrador.MVVM.Modules.ApplicationStatus.ViewModels
             if (e.PropertyName == _ElapsedName)
                 OnPropertyChanged(_ApplicationRunTimeName);
 
+            // A start time change is shown through ApplicationStart and ApplicationRunTime.
+            if (sender == _ApplicationStartViewModel)
+            {
+                OnPropertyChanged(PropertySupport.ExtractPropertyName(() => ApplicationStart));
+                OnPropertyChanged(_ApplicationRunTimeName);
+            }
+
             OnPropertyChanged(e.PropertyName);
         }
 
