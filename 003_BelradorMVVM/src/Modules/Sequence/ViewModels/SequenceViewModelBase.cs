@@ -879,9 +879,10 @@ namespace Belrador.MVVM.Modules.Sequence.ViewModels
       /// <param name="e">The <see cref="NotifyCollectionChangedEventArgs"/> instance containing the event data.</param>
       private void SelectedItems_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
       {
-         // Only Cut is refreshed on selection change; Delete and Insert re-evaluate only when
-         // their command is requeried elsewhere.
+         // Cut, Delete and Insert depend on the selection, so they are refreshed on selection change.
          CutCommand.RaiseCanExecuteChanged();
+         DeleteCommand.RaiseCanExecuteChanged();
+         InsertCommand.RaiseCanExecuteChanged();
       }
 
       /// <summary>
