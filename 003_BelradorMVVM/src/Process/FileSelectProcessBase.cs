@@ -150,10 +150,9 @@ namespace Belrador.MVVM.Process
             foreach (KeyValuePair<string, string> kvp in _Extensions)
             {
                 tempFilerIndex++;
-                // The key is compared with the upper-cased input, so a match requires keys stored
-                // in upper case. When nothing matches, the counter ends at Count, which selects
-                // the last registered extension, not the first.
-                if (kvp.Key.Equals(extension.ToUpper()))
+                // The key is compared with the input, ignoring case. When nothing matches, the
+                // counter ends at Count, which selects the last registered extension, not the first.
+                if (string.Equals(kvp.Key, extension, StringComparison.OrdinalIgnoreCase))
                     break;
             }
             SetFilterIndex(tempFilerIndex);
@@ -262,16 +261,17 @@ namespace Belrador.MVVM.Process
             if (string.IsNullOrWhiteSpace(fileName)) return false;
             var selectedFileExt = string.Empty;
             // Example: "a.b.csv" splits to ["a","b","csv"], and the extension is "csv".
-            var fileNameArr = fileName.Split('.');
+            var shortName = System.IO.Path.GetFileName(fileName);
+            var fileNameArr = shortName.Split('.');
             int FileNameArrLastRec = fileNameArr.Length;
             if (!(FileNameArrLastRec > 0)) return false;
             var hasValidStringExtension = false;
             foreach (KeyValuePair<string, string> kvp in _Extensions)
-                if (kvp.Value.Contains('.'))
+                if (kvp.Value.Contains('.') && shortName.EndsWith("." + kvp.Value, StringComparison.OrdinalIgnoreCase))
                     hasValidStringExtension = true;
             selectedFileExt = fileNameArr[FileNameArrLastRec - 1];
-            // When any registered extension contains a dot, the last two parts are taken instead.
-            // For example, "data.tar.gz" gives "tar.gz", and "a.b.csv" gives "b.csv".
+            // When the name ends with a registered extension that contains a dot, the last two parts
+            // are taken instead. For example, "data.tar.gz" gives "tar.gz", and "a.b.csv" gives "csv".
             if (hasValidStringExtension && FileNameArrLastRec > 1)
                 selectedFileExt = fileNameArr[FileNameArrLastRec - 2] + "." + selectedFileExt;
             if (string.IsNullOrWhiteSpace(selectedFileExt)) return false;
