@@ -6,6 +6,7 @@ using Prism.Mvvm;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace SyreTro.Tests
@@ -89,12 +90,14 @@ namespace SyreTro.Tests
             private readonly int _Ticks;
             public int Ticked;
             public bool Finished;
+            public bool FailFirstTick;
 
             public CountingStep(int ticks) : base(20) { _Ticks = ticks; }
 
             protected override void Tick()
             {
-                if (++Ticked >= _Ticks) StopTimer();
+                if (++Ticked == 1 && FailFirstTick) throw new InvalidOperationException("no reading");
+                if (Ticked >= _Ticks) StopTimer();
             }
 
             protected override bool Finish() { Finished = true; return true; }
@@ -106,6 +109,14 @@ namespace SyreTro.Tests
             var step = new CountingStep(3);
             Assert.True(step.DoWork());
             Assert.True(step.Finished);
+            Assert.Equal(3, step.Ticked);
+        }
+
+        [Fact]
+        public async Task StepKeepsTickingAfterATickThrows()
+        {
+            var step = new CountingStep(3) { FailFirstTick = true };
+            Assert.True(await Task.Run(step.DoWork).WaitAsync(TimeSpan.FromSeconds(5)));
             Assert.Equal(3, step.Ticked);
         }
 

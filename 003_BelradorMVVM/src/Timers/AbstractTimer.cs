@@ -166,7 +166,15 @@ namespace Belrador.MVVM.Timers
                 IsTimerRunning = false;
                 return;
             }
-            Tick();
+            try
+            {
+                Tick();
+            }
+            catch
+            {
+                _rp = false;
+                throw;
+            }
 
             // An errored step never times out, so the waiting loop in DoWork must end through
             // IsErrored instead.
