@@ -319,11 +319,12 @@ namespace Belrador.MVVM.Utils.FileHandler
                 FileErrorMessage = string.Format("LoadFromPath {0} Error: {1}", path, ex.Message);
                 Trace.WriteLine(FileErrorMessage);
                 Trace.WriteLine(ex.StackTrace);
+                IsFileLoading = false;
 
             }
 
-            // On failure none of the state below changes. IsFileLoading then stays true and
-            // FileName keeps the previous file.
+            // On failure none of the state below changes. IsFileLoading is cleared in the catch
+            // block and FileName keeps the previous file.
             if (wasSuccessful)
             {
                 // FileLoaded is raised before FileName and the flags are updated, so handlers
@@ -381,8 +382,7 @@ namespace Belrador.MVVM.Utils.FileHandler
         public bool SaveToPath(string path, TDataModel dataModel)
         {
             
-            // The event and the stored FileName use the trimmed name, but the write below goes to
-            // the untrimmed path.
+            // The event, the stored FileName and the write below all use the trimmed name.
             var fileNameToSave = TrimDuplicateFileExtensions(path);
 
             // FileSaving fires before the write is attempted, even if the save later fails.
@@ -397,7 +397,7 @@ namespace Belrador.MVVM.Utils.FileHandler
             {
 
 
-                var resultOfSerialize =  _SerializationHelper.Serialize(path, dataModel);
+                var resultOfSerialize =  _SerializationHelper.Serialize(fileNameToSave, dataModel);
 
                 if (!resultOfSerialize.WasSuccessful)
                 {
@@ -531,9 +531,8 @@ namespace Belrador.MVVM.Utils.FileHandler
             {
                 index += 1;
 
-                // Keys are compared with the upper-cased selected extension, so only upper-case
-                // keys can match. SelectedFileExt must not be null here.
-                if(kvp.Key.Equals(SelectedFileExt.ToUpper()))
+                // Keys are compared with the selected extension, ignoring case.
+                if(string.Equals(kvp.Key, SelectedFileExt, StringComparison.OrdinalIgnoreCase))
                 {
                     return index;
                 }
@@ -551,7 +550,8 @@ namespace Belrador.MVVM.Utils.FileHandler
 
             string ext = string.Empty;
 
-            var arrayOfString = fileName.Split('.');
+            var shortName = Path.GetFileName(fileName);
+            var arrayOfString = shortName.Split('.');
 
             var length = arrayOfString.Length;
 
@@ -562,11 +562,11 @@ namespace Belrador.MVVM.Utils.FileHandler
 
             bool isDotOnEnd = false;
 
-            // If any format name contains a dot, a two-part extension is assumed. For example,
-            // "a.tar.gz" yields "tar.gz".
+            // If the name ends with a format name that contains a dot, a two-part extension is
+            // assumed. For example, "a.tar.gz" yields "tar.gz".
             foreach (var kvp in _Extensions)
             {
-                if (kvp.Value.Contains('.'))
+                if (kvp.Value.Contains('.') && shortName.EndsWith("." + kvp.Value, StringComparison.OrdinalIgnoreCase))
                 {
                     isDotOnEnd = true;
                 }
