@@ -49,7 +49,7 @@ namespace Belrador.MVVM.Utils.Serialization
             {
                 // The inner try separates parse errors from open errors; without it every failure
                 // would look like a file error.
-                using (var fileStream = new FileStream(path, FileMode.Open))
+                using (var fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     try
                     {
@@ -134,12 +134,11 @@ namespace Belrador.MVVM.Utils.Serialization
         #region Private Methods.
 
         /// <summary>
-        /// A new serializer is built on each call.
+        /// A serializer is returned on each call; its generated assembly is cached and reused.
         /// </summary>
         private XmlSerializer GetSerializer()
         {
-            Type[] typeArray = { typeof(TModel) };
-            XmlSerializer serializer = XmlSerializer.FromTypes(typeArray)[0];
+            XmlSerializer serializer = new XmlSerializer(typeof(TModel));
 
             return serializer;
         }
