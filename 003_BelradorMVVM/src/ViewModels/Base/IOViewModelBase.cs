@@ -196,8 +196,8 @@ namespace Belrador.MVVM.ViewModels.Base {
         }
 
         /// <summary>
-        /// Shares the DefaultSelectedExportFormat field. Unlike that setter it does not check for
-        /// an empty DefaultExtension, so a null extension throws from ContainsKey.
+        /// Shares the DefaultSelectedExportFormat field. Like that setter it adds no pair while
+        /// DefaultExtension is empty.
         /// </summary>
         [Obsolete("Use DefaultSelectedExportFormat")]
         public string SelectedExportFormat {
@@ -206,7 +206,7 @@ namespace Belrador.MVVM.ViewModels.Base {
             }
             set {
                 if (SetProperty(ref _DefaultSelectedExportFormat, value, "DefaultSelectedExportFormat")) {
-                    if (!_Extensions.ContainsKey(DefaultExtension) && !string.IsNullOrEmpty(value)) {
+                    if (!string.IsNullOrEmpty(DefaultExtension) && !_Extensions.ContainsKey(DefaultExtension) && !string.IsNullOrEmpty(value)) {
                         _Extensions.Add(DefaultExtension, value);
                     }
                 }
@@ -233,7 +233,7 @@ namespace Belrador.MVVM.ViewModels.Base {
 
         /// <summary>
         /// Strips DefaultFolder wherever it occurs in FileName. When DefaultFolder is null or
-        /// empty, Replace throws, so a folder must be set before a file name is.
+        /// empty, FileName is shown whole.
         /// </summary>
         public string ShortFileName {
             get {
@@ -242,7 +242,7 @@ namespace Belrador.MVVM.ViewModels.Base {
                     shortFileName = "File Not Loaded";
                 }
                 else {
-                    var truncated = FileName.Replace(DefaultFolder, "");
+                    var truncated = string.IsNullOrEmpty(DefaultFolder) ? FileName : FileName.Replace(DefaultFolder, "");
                     shortFileName = $"{truncated}";
                 }
 
@@ -373,15 +373,14 @@ namespace Belrador.MVVM.ViewModels.Base {
 
         /// <summary>
         /// FilterIndex is 1-based, so the count starts at 1 for the first entry. Keys are compared
-        /// with the upper-cased selection, so only upper-case keys can match, and no match falls
-        /// back to 1. SelectedFileExt must not be null here.
+        /// with the selection, ignoring case, and no match falls back to 1.
         /// </summary>
         private int GetExtensionIndex() {
             int extIndex = 0;
 
             foreach (var keyValue in Extensions) {
                 extIndex++;
-                if (keyValue.Key.Equals(SelectedFileExt.ToUpper())) {
+                if (string.Equals(keyValue.Key, SelectedFileExt, StringComparison.OrdinalIgnoreCase)) {
                     return extIndex;
                 }
             }
@@ -390,9 +389,9 @@ namespace Belrador.MVVM.ViewModels.Base {
         }
 
         /// <summary>
-        /// Takes the text after the last dot as the extension. If any description holds a dot, it
-        /// takes the last two segments instead. For example "a.ANSW.TXT" gives "ANSW.TXT". A name
-        /// with no dot yields the whole name.
+        /// Takes the text after the last dot of the file name as the extension. If the name ends
+        /// with a description that holds a dot, it takes the last two segments instead. For example
+        /// "a.ANSW.TXT" gives "ANSW.TXT". A name with no dot yields the whole name.
         /// </summary>
         private bool GetSelectedFileExtFromDialogFileName(string fileName) {
             if (string.IsNullOrWhiteSpace(fileName)) {
@@ -400,7 +399,8 @@ namespace Belrador.MVVM.ViewModels.Base {
             }
 
             string ext = string.Empty;
-            var array = fileName.Split('.');
+            var shortName = Path.GetFileName(fileName);
+            var array = shortName.Split('.');
             int len = array.Length;
 
             if (len <= 0) {
@@ -412,7 +412,7 @@ namespace Belrador.MVVM.ViewModels.Base {
             //
             bool periodInExt = false;
             foreach (var export in Extensions) {
-                if (export.Value.Contains('.'))
+                if (export.Value.Contains('.') && shortName.EndsWith("." + export.Value, StringComparison.OrdinalIgnoreCase))
                     periodInExt = true;
             }
 
@@ -776,7 +776,7 @@ namespace Belrador.MVVM.ViewModels.Base {
         }
 
         /// <summary>
-        /// FileSaving and FileName use the trimmed path, but the serializer writes to the raw path.
+        /// FileSaving, the serializer and FileName all use the trimmed path.
         /// A failure keeps RequireSave and FileName as they were.
         /// </summary>
         public bool SaveToPath(string path) {
@@ -790,7 +790,7 @@ namespace Belrador.MVVM.ViewModels.Base {
             bool isSaveSuccess = false;
 
             try {
-                var result = _SerializationHelper.Serialize(path, Model);
+                var result = _SerializationHelper.Serialize(cleanedPath, Model);
                 if (!result.WasSuccessful) {
                     throw new Exception($"Serialization Failed.  Was StreamWriter: {result.WasStreamWriterError}, Was Xml Serializer: {result.WasXmlSerializerError}, Error: {result.ErrorMessage}");
                 }
