@@ -207,7 +207,7 @@ namespace SyreTro.Modules.CS1200Calibration.Process
                 // cancelled run still gets start and stop times.
                 parameters.Report.CalibrationStartTime = DateTime.Now;
                 // Attempts starts at zero, so with a limit of 20 the loop can run 21 times;
-                // reaching 21 trips the limit check below.
+                // reaching 21 with an adjustment still needed trips the limit check below.
                 while (!isCancelled && parameters.IsAdjustmentNeeded && parameters.Attempts <= maxNumberOfAdjustments)
                 {
                     parameters.Attempts += 1;
@@ -226,7 +226,7 @@ namespace SyreTro.Modules.CS1200Calibration.Process
                 parameters.Report.FinalFlowRate = parameters.LastRecordedFlowRate;
 
                 // If attempts exceeds the max allowed
-                if (parameters.Attempts > maxNumberOfAdjustments)
+                if (parameters.IsAdjustmentNeeded && parameters.Attempts > maxNumberOfAdjustments)
                 {
                     StepStatusController.SetError("Maximum calibration attempts reached, calibration aborted.");
                     isCancelled = true;
@@ -255,8 +255,9 @@ namespace SyreTro.Modules.CS1200Calibration.Process
             }
             catch (Exception exception)
             {
-                // Any failure ends the run with a trace line only; clean-up still runs after it.
+                // Any failure ends the run with a trace line and an error status; clean-up still runs after it.
                 Trace.WriteLine(String.Format("{0} - {1}", exception.Message, DateTime.Now.ToShortTimeString()));
+                StepStatusController.SetError(exception.Message);
             }
 
             CleanUp();
