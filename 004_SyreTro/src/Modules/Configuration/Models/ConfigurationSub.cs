@@ -39,8 +39,7 @@ namespace SyreTro.Modules.Configuration.Models
         }
 
         /// <summary>
-        /// Copies only five settings from the source; the remaining properties keep their defaults
-        /// until a change event sets them.
+        /// Copies every setting from the source; later values arrive through change events.
         /// </summary>
         internal ConfigurationSub(EventAggregator eventAggregator, IConfiguration configuration) : base(eventAggregator, true)
         {
@@ -53,6 +52,14 @@ namespace SyreTro.Modules.Configuration.Models
             IsDiagnosticLeakCheckEnabled = configuration.IsDiagnosticLeakCheckEnabled;
             IsExtraFittingUsed = configuration.IsExtraFittingUsed;
             MaxAllowedLeakRate = configuration.MaxAllowedLeakRate;
+            EnableCalibrationLog = configuration.EnableCalibrationLog;
+            ExpectedRateOfChange = configuration.ExpectedRateOfChange;
+            LeakCheckMaxStabilityCount = configuration.LeakCheckMaxStabilityCount;
+            LeakCheckSampleIntervalPrecision = configuration.LeakCheckSampleIntervalPrecision;
+            LeakCheckSeedFlowRate = configuration.LeakCheckSeedFlowRate;
+            LeakCheckTargetFlowRate = configuration.LeakCheckTargetFlowRate;
+            MaxStabilityCount = configuration.MaxStabilityCount;
+            SampleIntervalPrecision = configuration.SampleIntervalPrecision;
 
             // From here on, change events are applied to this copy.
             _IsLoading = false;
