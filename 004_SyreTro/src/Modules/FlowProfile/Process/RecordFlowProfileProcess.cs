@@ -173,7 +173,7 @@ namespace SyreTro.Modules.FlowProfile.Process
 
             parameters.ExpectedRateOfChange = Core.Configuration.ExpectedRateOfChange;
 
-            parameters.CommunicationIntervalSecs = Core.CommunicationIntervalMS;
+            parameters.CommunicationIntervalSecs = Core.CommunicationIntervalMS / 1000.0;
             parameters.FlowProfile               = new FlowProfileCollection();
             parameters.Restrictor                = Restrictor;
             parameters.TargetFlowRate            = targetFlowRate;
@@ -214,7 +214,11 @@ namespace SyreTro.Modules.FlowProfile.Process
             // either way.
             if ( IsAutoRangeMode )
             {
-                RunAutoRangeAndGetIsCancelled( parameters );
+                if ( RunAutoRangeAndGetIsCancelled( parameters ) )
+                {
+                    CleanUp();
+                    return true;
+                }
                 parameters.TargetFlowRate = parameters.LastRecordedFlowRate;
             }
             else
