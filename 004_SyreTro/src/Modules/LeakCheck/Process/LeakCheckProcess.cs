@@ -120,6 +120,8 @@ namespace SyreTro.Modules.LeakCheck.Process
         }
         protected override bool PerformProcess( object obj )
         {
+            var isSuccessful = true;
+
             try
             {
                 var parameters = BuildParameters();
@@ -134,12 +136,14 @@ namespace SyreTro.Modules.LeakCheck.Process
             catch( Exception ex )
             {
                 Trace.WriteLine(string.Format("{0} - {1}", ex.Message, DateTime.Now.ToShortTimeString()));
+                StepStatusController.SetError( ex.Message );
+                isSuccessful = false;
             }
 
             // This runs after both success and failure, because exceptions are caught above.
             CleanUp();
 
-            return true;
+            return isSuccessful;
         }
         #endregion // Methods
 
