@@ -154,8 +154,8 @@ namespace SyreTro.Modules.Reports.Models
         }
 
         /// <summary>
-        /// Duration boxes split seconds with Round(x / 60) and x Mod 60. Minutes are rounded rather
-        /// than floored, so 100 seconds prints as "2 min 40 sec". Unit suffixes are appended as
+        /// Duration boxes split seconds with Floor(x / 60) and x Mod 60. Minutes are floored,
+        /// so 100 seconds prints as "1 min 40 sec". Unit suffixes are appended as
         /// text, so the value formats are not applied to those cells.
         /// </summary>
         private void InitializeComponent()
@@ -642,7 +642,7 @@ namespace SyreTro.Modules.Reports.Models
             textBox16.Style.BorderStyle.Right = Telerik.Reporting.Drawing.BorderType.Dashed;
             textBox16.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
             textBox16.StyleName = "";
-            textBox16.Value = "= Round(Fields.RunDuration / 60) + \" min \" + Round(Fields.RunDuration Mod 60) + \" sec\"";
+            textBox16.Value = "= Floor(Fields.RunDuration / 60) + \" min \" + Round(Fields.RunDuration Mod 60) + \" sec\"";
             //
             // textBox18
             //
@@ -1095,7 +1095,7 @@ namespace SyreTro.Modules.Reports.Models
             textBox44.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(0.85999995470047D), Telerik.Reporting.Drawing.Unit.Inch(0.2499999850988388D));
             textBox44.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
             textBox44.StyleName = "";
-            textBox44.Value = "= Round(Fields.LeakCheckDuration/ 60) + \" min \" + Round(Fields.LeakCheckDuration Mod 60) + \" sec\"";
+            textBox44.Value = "= Floor(Fields.LeakCheckDuration/ 60) + \" min \" + Round(Fields.LeakCheckDuration Mod 60) + \" sec\"";
             //
             // textBox47
             //
@@ -1259,7 +1259,7 @@ namespace SyreTro.Modules.Reports.Models
             textBox59.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(0.8749992251396179D), Telerik.Reporting.Drawing.Unit.Inch(0.2499999850988388D));
             textBox59.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
             textBox59.StyleName = "";
-            textBox59.Value = "= Round(Fields.CalibrationDuration / 60) + \" min \" + Round(Fields.CalibrationDuration Mod 60) + \" sec\"";
+            textBox59.Value = "= Floor(Fields.CalibrationDuration / 60) + \" min \" + Round(Fields.CalibrationDuration Mod 60) + \" sec\"";
             //
             // textBox81
             //
@@ -1731,7 +1731,7 @@ namespace SyreTro.Modules.Reports.Models
             textBox73.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.184080958366394D), Telerik.Reporting.Drawing.Unit.Inch(0.25D));
             textBox73.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
             textBox73.StyleName = "";
-            textBox73.Value = "= Round(Fields.VerificationDuration / 60) + \" min \" + Round(Fields.VerificationDuration Mod 60) + \" sec\"";
+            textBox73.Value = "= Floor(Fields.VerificationDuration / 60) + \" min \" + Round(Fields.VerificationDuration Mod 60) + \" sec\"";
             //
             // textBox74
             //
