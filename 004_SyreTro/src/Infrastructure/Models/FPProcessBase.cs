@@ -289,7 +289,7 @@ namespace SyreTro.Infrastructure.Models
 			catch (Exception ex)
 			{
 				isCancelled = true;
-				this.SetError(ex.Message);
+				this.StepStatusController.SetError(ex.Message);
 			}
 			return isCancelled;
 		}

@@ -167,9 +167,9 @@ namespace SyreTro.Modules.Chameleon.Process
             }
             catch (Exception ex)
             {
-                // Exceptions from the recording are shown through SetError and not rethrown.
+                // Exceptions from the recording are shown as the unit's error and not rethrown.
                 // PerformProcess always returns true, so a failure appears only in the error text.
-                SetError(ex.Message);
+                StepStatusController.SetError(ex.Message);
             }
 
             this.CleanUp();

@@ -145,7 +145,7 @@ namespace SyreTro.Modules.DiagnosticLeakCheck.Process
             {
                 // Any exception ends the run, and its message is shown as the error and traced
                 // with the time.
-                SetError(ex.Message);
+                StepStatusController.SetError(ex.Message);
                 Trace.WriteLine(string.Format("{0} - {1}", ex.Message, DateTime.Now.ToShortTimeString()));
             }
 

@@ -248,7 +248,7 @@ namespace SyreTro.Modules.FlowProfile.Process
             catch( Exception ex )
             {
                 // The exception message becomes the error text, and CleanUp still runs below.
-                SetError( ex.Message );
+                StepStatusController.SetError( ex.Message );
             }
             CleanUp();
 

@@ -67,6 +67,7 @@ namespace SyreTro.Modules.ValveCheck.Process
             catch( Exception ex )
             {
                 Trace.WriteLine( string.Format( "{0} - {1}", ex.Message, DateTime.Now.ToShortTimeString() ) );
+                StepStatusController.SetError( ex.Message );
             }
             CleanUp();
             return true;
