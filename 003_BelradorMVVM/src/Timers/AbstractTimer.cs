@@ -21,7 +21,7 @@ namespace Belrador.MVVM.Timers
         /// once, and a tick arriving while one runs is dropped. This plain bool is not an atomic
         /// check.
         /// </summary>
-        private bool _rp;
+        private bool _IsTickInProgress;
         private Timer _Tmr;
 
         public int Interval { get; private set; }
@@ -154,15 +154,15 @@ namespace Belrador.MVVM.Timers
         /// <param name="e">The <see cref="ElapsedEventArgs"/> instance containing the event data.</param>
         private void Tmr_Elapsed(object sender, ElapsedEventArgs e)
         {
-            if (_rp)
+            if (_IsTickInProgress)
                 return;
-            _rp = true;
+            _IsTickInProgress = true;
             IsTimerRunning = true;
             // Skip and stop are checked before Tick, so a flagged step ticks no more.
             if (IsSkipped || IsStopped)
             {
                 Tmr.Stop();
-                _rp = false;
+                _IsTickInProgress = false;
                 IsTimerRunning = false;
                 return;
             }
@@ -172,7 +172,7 @@ namespace Belrador.MVVM.Timers
             }
             catch
             {
-                _rp = false;
+                _IsTickInProgress = false;
                 throw;
             }
 
@@ -185,13 +185,13 @@ namespace Belrador.MVVM.Timers
                 if (DateTime.Now.Subtract(TimerStartTime).TotalMinutes >= TimeOutMinutes)
                 {
                     Tmr.Stop();
-                    _rp = false;
+                    _IsTickInProgress = false;
                     IsTimerRunning = false;
                     IsTimedOut = true;
                     return;
                 }
             }
-            _rp = false;
+            _IsTickInProgress = false;
         }
 
         /// <summary>
