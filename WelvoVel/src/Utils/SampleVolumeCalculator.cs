@@ -1,3 +1,5 @@
+using WelvoVel.Constants;
+
 namespace WelvoVel.Utils
 {
     public static class SampleVolumeCalculator
@@ -44,7 +46,7 @@ namespace WelvoVel.Utils
         {
             // Scales by the fraction of one 14.7 psia atmosphere. For example, 7.35 psia in a 6000
             // mL canister gives 3000 mL.
-            return (targetPsia / 14.7) * totalSampleVolumeML;
+            return (targetPsia / FlowProfessorPressureConstants.SEA_LEVEL_PSIA) * totalSampleVolumeML;
         }
     }
 }

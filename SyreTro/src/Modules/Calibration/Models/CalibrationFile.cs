@@ -2,6 +2,7 @@ using Belrador.MVVM.Models;
 using Prism.Mvvm;
 using System;
 using System.Xml.Serialization;
+using WelvoVel.Constants;
 
 namespace SyreTro.Modules.Calibration.Models
 {
@@ -114,7 +115,7 @@ namespace SyreTro.Modules.Calibration.Models
 			CalibrationElevationFt = 0;
 			// 14.7 psia pairs with the 0 ft elevation above, which is standard sea-level
 			// atmosphere.
-			CalibrationAtmospherePsia = 14.7;
+			CalibrationAtmospherePsia = FlowProfessorPressureConstants.SEA_LEVEL_PSIA;
 
 			ZeroFP1 = 10;
 			ZeroFP2 = 10;

@@ -4,6 +4,7 @@ using Prism.Events;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using WelvoVel.Constants;
 
 namespace WelvoVel.Modules.FlowRate.Models
 {
@@ -52,7 +53,7 @@ namespace WelvoVel.Modules.FlowRate.Models
         {
             // Starts with 14.7 psia as atmosphere until an atmosphere change event updates the
             // calculator.
-            _FlowRateCalculator = new FlowRateCalculator(EventAggregator, _DeviceId, startingVolumeML, 14.7);
+            _FlowRateCalculator = new FlowRateCalculator(EventAggregator, _DeviceId, startingVolumeML, FlowProfessorPressureConstants.SEA_LEVEL_PSIA);
         }
 
         private void StartFlowRateCalculation()

@@ -6,6 +6,7 @@ using Belrador.MVVM.Models;
 using WelvoVel.Enums;
 using WelvoVel.Extensions;
 using Prism.Mvvm;
+using WelvoVel.Constants;
 
 namespace WelvoVel.Modules.Methods.Models
 {
@@ -233,7 +234,7 @@ namespace WelvoVel.Modules.Methods.Models
             DecayReadingStopInHg = 0.1;
             // 14.7 psia with zero elevation and 25 °C describes sea level conditions; change these
             // together.
-            SamplingPsia = 14.7;
+            SamplingPsia = FlowProfessorPressureConstants.SEA_LEVEL_PSIA;
             SamplingElevationFt = 0;
             SamplingTempCelsius = 25;
             IsDuplicateFill = false;

@@ -5,6 +5,7 @@ using WelvoVel.Extensions;
 using WelvoVel.Modules.Methods.ViewModels;
 using System;
 using System.ComponentModel;
+using WelvoVel.Constants;
 
 namespace WelvoVel.Modules.Methods.Models
 {
@@ -60,7 +61,7 @@ namespace WelvoVel.Modules.Methods.Models
             double elevationFt = this._MethodViewModel.SamplingElevationFt;
             // Linear fall-off from 14.7 psia of about 0.491 psi for every 1000 ft. For example,
             // 5000 ft gives 14.7 - 2.456 = 12.24 psia.
-            this._MethodViewModel.SamplingPsia = (14.7 - (elevationFt / 1000.0) * 0.491154152227);
+            this._MethodViewModel.SamplingPsia = (FlowProfessorPressureConstants.SEA_LEVEL_PSIA - (elevationFt / 1000.0) * FlowProfessorPressureConstants.HG_TO_PSIA);
         }
 
         private void CalculateTargetFlowRate()

@@ -7,6 +7,7 @@ using WelvoVel.Modules.Pressure.ViewModels;
 using BraveVel.Collections;
 using Belrador.MVVM.Models;
 using System.Runtime.CompilerServices;
+using WelvoVel.Constants;
 
 namespace WelvoVel.Modules.Pressure.Models
 {
@@ -251,7 +252,7 @@ namespace WelvoVel.Modules.Pressure.Models
             // count of 0.
             Zero = DEFAULT_ZERO;
             Gain = DEFAULT_GAIN;
-            CalibrationAtmospherePsia = 14.7;
+            CalibrationAtmospherePsia = FlowProfessorPressureConstants.SEA_LEVEL_PSIA;
             // Subscriptions are made after the defaults, so incoming events override them.
             SubscribeToZeroGainChanged();
             SubscribeToCalibrationAtmosphereChanged();

@@ -1,3 +1,5 @@
+using WelvoVel.Constants;
+
 namespace WelvoVel.Modules.Pressure.Models
 {
     public static class VacuumPressureCalculator
@@ -14,7 +16,7 @@ namespace WelvoVel.Modules.Pressure.Models
 
         private static double ConvertFromPsiaToInHg(double pressurePsia)
         {
-            return pressurePsia * 2.03602;
+            return pressurePsia * FlowProfessorPressureConstants.PSIA_TO_HG;
         }
     }
 }
