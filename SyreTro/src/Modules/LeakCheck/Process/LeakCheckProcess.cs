@@ -120,8 +120,6 @@ namespace SyreTro.Modules.LeakCheck.Process
         }
         protected override bool PerformProcess( object obj )
         {
-            var isSuccessful = true;
-
             try
             {
                 var parameters = BuildParameters();
@@ -137,13 +135,12 @@ namespace SyreTro.Modules.LeakCheck.Process
             {
                 Trace.WriteLine(string.Format("{0} - {1}", ex.Message, DateTime.Now.ToShortTimeString()));
                 StepStatusController.SetError( ex.Message );
-                isSuccessful = false;
             }
 
             // This runs after both success and failure, because exceptions are caught above.
             CleanUp();
 
-            return isSuccessful;
+            return true;
         }
         #endregion // Methods
 
