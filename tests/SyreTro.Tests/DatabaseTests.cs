@@ -64,6 +64,7 @@ namespace SyreTro.Tests
             Assert.Equal(new[] { calibrated, leakCheckOnly }.OrderBy(id => id), byDate.Collection.Select(i => (long)i.Id).OrderBy(id => id));
             Assert.Equal(calibrated, Assert.Single(Assert.Single(source.GetDataGroupedByReportDateAndCalibrationDuration()).Collection).Id);
             Assert.Equal(calibrated, Assert.Single(Assert.Single(source.GetDataGroupedByCalibrationChartData()).Collection).Id);
+            AddCalibration("SN-Y", 120, 30, DateTime.Today.AddDays(-1).AddHours(15));
             Assert.Equal(calibrated, Assert.Single(Assert.Single(source.GetDataGroupedByTodaysCalibrationChartData()).Collection).Id);
             Assert.Single(source.GetDataGroupedByCalibrationChartDataFilteredBySerialNumber("SN-A"));
             Assert.Empty(source.GetDataGroupedByCalibrationChartDataFilteredBySerialNumber("SN-B"));
@@ -92,9 +93,9 @@ namespace SyreTro.Tests
         /// Writes a run as FPProcessBase does: InitializeDatabase, LoadFlowProfileIntoDatabase,
         /// then LoadReportIntoDatabase.
         /// </summary>
-        private static long AddCalibration(string serialNumber, double calibrationSeconds, double verificationSeconds)
+        private static long AddCalibration(string serialNumber, double calibrationSeconds, double verificationSeconds, DateTime? reportDate = null)
         {
-            var start = DateTime.Now;
+            var start = reportDate ?? DateTime.Now;
             long id;
             using (var entities = new FPSQL2015Entities("FPSQL2015EntitiesLive"))
             {

@@ -421,19 +421,17 @@ namespace SyreTro.Modules.Reports.Models
             {
                 try
                 {
-                    // Local time is used. With both bounds exclusive, the window runs from just
-                    // after midnight yesterday to just before midnight tomorrow; e.g. run on the
-                    // 10th, it takes reports dated after 00:00 on the 9th and before 00:00 on the
-                    // 11th.
+                    // Local time is used. The window is today: from 00:00 today inclusive to
+                    // 00:00 tomorrow exclusive.
                     var dt = DateTime.Now.Date;
                     var maxdateRange = dt.AddDays(1);
-                    var mindateRange = dt - new TimeSpan(1, 0, 0, 0);
+                    var mindateRange = dt;
 
                     var data =
                         context.Calibrations.Where(
                             report =>
                             report.ReportDate != null &&
-                            report.ReportDate.Value < maxdateRange && report.ReportDate.Value > mindateRange
+                            report.ReportDate.Value < maxdateRange && report.ReportDate.Value >= mindateRange
                             && report.VerificationDuration > 10).OrderByDescending(report => report.ReportDate);
 
                     if (data.Any())
