@@ -149,8 +149,8 @@ namespace SyreTro.Modules.Chameleon.Process
             // On a stop, the error is cleared so the operator sees a stop rather than a failure.
             if (IsStopped == true)
             {
-                SetStatus("Record Chameleon Stopped");
-                SetError(string.Empty);
+                StepStatusController.SetStatus("Record Chameleon Stopped");
+                StepStatusController.SetError(string.Empty);
             }
 
             base.CleanUp();

@@ -110,8 +110,8 @@ namespace SyreTro.Modules.ClassifyRestrictor.Process
 		{
 			if (IsStopped)
 			{
-				SetStatus("Classify Restrictor Stopped");
-				SetError("");
+				StepStatusController.SetStatus("Classify Restrictor Stopped");
+				StepStatusController.SetError("");
 			}
 			base.CleanUp();
 		}

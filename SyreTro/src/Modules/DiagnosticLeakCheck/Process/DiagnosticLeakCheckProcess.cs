@@ -78,8 +78,8 @@ namespace SyreTro.Modules.DiagnosticLeakCheck.Process
             // A user stop is shown as a status with the error cleared, not as a failure.
             if (IsStopped)
             {
-                SetStatus("Leak Check Stopped");
-                SetError("");
+                StepStatusController.SetStatus("Leak Check Stopped");
+                StepStatusController.SetError("");
             }
 
             base.CleanUp();

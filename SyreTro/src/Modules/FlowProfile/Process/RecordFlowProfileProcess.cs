@@ -199,8 +199,8 @@ namespace SyreTro.Modules.FlowProfile.Process
         {
             if ( IsStopped )
             {
-                SetStatus( "Flow Profile Stopped" );
-                SetError( "" );
+                StepStatusController.SetStatus( "Flow Profile Stopped" );
+                StepStatusController.SetError( "" );
             }
             
             base.CleanUp();

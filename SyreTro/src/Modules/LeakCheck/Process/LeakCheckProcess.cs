@@ -112,8 +112,8 @@ namespace SyreTro.Modules.LeakCheck.Process
         {
             if ( IsStopped )
             {
-                SetStatus( "Leak Check Stopped" );
-                SetError( "" );
+                StepStatusController.SetStatus( "Leak Check Stopped" );
+                StepStatusController.SetError( "" );
             }
 
             base.CleanUp();

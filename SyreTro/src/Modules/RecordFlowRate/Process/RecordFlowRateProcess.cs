@@ -195,8 +195,8 @@ namespace SyreTro.Modules.RecordFlowRate.Process
 			// A stopped run clears the error text, so a user stop is not shown as a failure.
 			if (IsStopped)
 			{
-				SetStatus("Measure Flow Rate Stopped");
-				SetError("");
+				StepStatusController.SetStatus("Measure Flow Rate Stopped");
+				StepStatusController.SetError("");
 			}
 
 			base.CleanUp();

@@ -52,8 +52,8 @@ namespace SyreTro.Modules.ValveCheck.Process
         {
             if ( IsStopped )
             {
-                SetStatus( "Valve Check Stopped" );
-                SetError( "" );
+                StepStatusController.SetStatus( "Valve Check Stopped" );
+                StepStatusController.SetError( "" );
             }
             base.CleanUp();
         }
