@@ -191,6 +191,18 @@ namespace SyreTro.Tests
         }
 
         [Fact]
+        public void UnfinishedCalibrationLogLeavesOutTheMissingSections()
+        {
+            var data = new CalibrationDiagnosticData { SerialNumber = "42", LeakCheckData = new LeakCheckData(), CalibrationAttemptsData = new List<CalibrationAttemptData>() };
+
+            var text = data.ToString();
+
+            Assert.Contains("Calibration Attempts Detail Data", text);
+            Assert.DoesNotContain("Record Flow Profile Data", text);
+            Assert.DoesNotContain("Calibration Verification Data", text);
+        }
+
+        [Fact]
         public void CalibrationWithoutLeakCheckWritesAPlaceholder()
         {
             Assert.EndsWith("No Leak Check Data" + Environment.NewLine, new LeakCheckData { HasData = false }.ToString());

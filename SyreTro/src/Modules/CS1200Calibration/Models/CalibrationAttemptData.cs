@@ -6,8 +6,8 @@ using System.Text;
 namespace SyreTro.Modules.CS1200Calibration.Models
 {
     /// <summary>
-    /// One calibration attempt; FlowRateData and AdjustmentData must be set before ToString is
-    /// called.
+    /// One calibration attempt; FlowRateData or AdjustmentData left null, as in an attempt that
+    /// did not finish, is left out of the text.
     /// </summary>
     internal sealed class CalibrationAttemptData
     {
@@ -39,11 +39,11 @@ namespace SyreTro.Modules.CS1200Calibration.Models
             sb.AppendLine(string.Format("Total Duration Secs: {0}", (EndTime - StartTime).TotalSeconds.ToString("N2")));
             sb.AppendLine();
 
-            // Throws if FlowRateData is null; the same holds for AdjustmentData below.
-            sb.AppendLine(FlowRateData.ToString());
+            // A null FlowRateData is left out; the same holds for AdjustmentData below.
+            sb.AppendLine(FlowRateData?.ToString());
             sb.AppendLine();
 
-            sb.AppendLine(AdjustmentData.ToString());
+            sb.AppendLine(AdjustmentData?.ToString());
             sb.AppendLine();
 
             return sb.ToString();

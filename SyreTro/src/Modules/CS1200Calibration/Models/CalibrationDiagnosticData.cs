@@ -7,8 +7,8 @@ using System.Text;
 namespace SyreTro.Modules.CS1200Calibration.Models
 {
     /// <summary>
-    /// Collects everything written to one calibration log; every reference property must be set
-    /// before ToString is called.
+    /// Collects everything written to one calibration log; a section that is null, as in a run
+    /// that did not finish, is left out of the text.
     /// </summary>
     internal sealed class CalibrationDiagnosticData
     {
@@ -58,8 +58,8 @@ namespace SyreTro.Modules.CS1200Calibration.Models
             sb.AppendLine(string.Format("Total Duration Mins: {0}", (EndTime - StartTime).TotalMinutes.ToString("N2")));
             sb.AppendLine();
             // Leak check, attempts, flow profile and verification are written in this order; a
-            // null section or attempt list throws here or below.
-            sb.AppendLine(LeakCheckData.ToString());
+            // null section or attempt list is left out.
+            sb.AppendLine(LeakCheckData?.ToString());
 
             sb.AppendLine("====================================================================================");
             sb.AppendLine("Calibration Attempts Detail Data");
@@ -67,16 +67,16 @@ namespace SyreTro.Modules.CS1200Calibration.Models
             sb.AppendLine();
 
             // Attempts are written in list order; an empty list leaves only the header.
-            CalibrationAttemptsData.ForEach(q =>
+            CalibrationAttemptsData?.ForEach(q =>
             {
                 sb.AppendLine(q.ToString());
             });
             sb.AppendLine();
 
-            sb.AppendLine(FlowProfileData.ToString());
+            sb.AppendLine(FlowProfileData?.ToString());
             sb.AppendLine();
 
-            sb.AppendLine(VerificationData.ToString());
+            sb.AppendLine(VerificationData?.ToString());
 
             return sb.ToString();
         }

@@ -61,8 +61,8 @@ namespace SyreTro.Modules.CS1200Calibration.Models
             sb.AppendLine(string.Format("Was Flow Rate Too Fast to Measure? {0}", IsFlowRateTooFastToMeasure.ToString()));
             sb.AppendLine();
 
-            // Requires FlowRateData whenever HasData is true.
-            sb.AppendLine(FlowRateData.ToString());
+            // A null FlowRateData, as in a leak check that did not finish, is left out.
+            sb.AppendLine(FlowRateData?.ToString());
 
             return sb.ToString();
         }
