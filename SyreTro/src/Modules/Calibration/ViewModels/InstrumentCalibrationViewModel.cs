@@ -144,8 +144,8 @@ namespace SyreTro.Modules.Calibration.ViewModels
 
         private void FPPressure_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Only pressure changes refresh the average, whichever device raised them.
-            if(e.PropertyName == nameof(FPPressureViewModel.Pressure))
+            // Only average pressure changes refresh the average, whichever device raised them.
+            if(e.PropertyName == nameof(FPPressureViewModel.PressureAverage))
             {
                 OnPropertyChanged(() => SelectedFPPressureAverage);
             }
@@ -157,19 +157,19 @@ namespace SyreTro.Modules.Calibration.ViewModels
             {
                 case FPDevices.FP1:
                     {
-                        return CalibrationFP1.FPPressure.Pressure;
+                        return CalibrationFP1.FPPressure.PressureAverage;
                     }
                 case FPDevices.FP2:
                     {
-                        return CalibrationFP2.FPPressure.Pressure;
+                        return CalibrationFP2.FPPressure.PressureAverage;
                     }
                 case FPDevices.FP3:
                     {
-                        return CalibrationFP3.FPPressure.Pressure;
+                        return CalibrationFP3.FPPressure.PressureAverage;
                     }
                 case FPDevices.FP4:
                     {
-                        return CalibrationFP4.FPPressure.Pressure;
+                        return CalibrationFP4.FPPressure.PressureAverage;
                     }
                 // A value outside FP1 to FP4 gives 0 rather than throwing.
                 default:
@@ -234,10 +234,6 @@ namespace SyreTro.Modules.Calibration.ViewModels
             CalibrationFileViewModel.CalibrationAtmospherePsiaSetpoint = SelectedFPPressureAverage;
         }
 
-        /// <summary>
-        /// Despite the name this returns the current pressure of the selected device, not an
-        /// average.
-        /// </summary>
         public double SelectedFPPressureAverage
         {
             get
