@@ -63,22 +63,21 @@ namespace SyreTro.Infrastructure.Models.Steps
                 return;
             }
 
-            // Communication loss sets the error but does not return, so the result display below
-            // still runs on this tick.
             if (!IsCommunicating)
             {
                 IsErrored = true;
                 SetError(BraveVel.Globalization.Dictionaries.ErrorDictionary.GetErrorMessage(BraveVel.Globalization.Dictionaries.BelradorErrorTypes.Communication));
+                return;
             }
 
-            // The results are shown only while _IsFirstLoop is true. Nothing in this class clears
-            // the flag, so every tick that is not errored or skipped repaints the result.
+            // The results are shown once, on the first tick that is not errored or skipped.
             if (!_IsFirstLoop)
             {
                 return;
             }
 
             DisplayLeakCheckResults();
+            _IsFirstLoop = false;
 
             // On CS1200-only runs the leak check is the final stage, so the timer is stopped here
             // instead of waiting for Continue.

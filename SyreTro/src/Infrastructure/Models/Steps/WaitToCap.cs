@@ -57,12 +57,11 @@ namespace SyreTro.Infrastructure.Models.Steps
                 return;
             }
 
-            // Communication loss marks the step errored. The prompt below still runs once on this
-            // tick.
             if (!IsCommunicating)
             {
                 IsErrored = true;
                 SetError(BraveVel.Globalization.Dictionaries.ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Communication));
+                return;
             }
 
             // The prompt is set once so the tick does not overwrite later messages.

@@ -75,6 +75,7 @@ namespace SyreTro.Infrastructure.Models.Steps
 				IsErrored = true;
 
 				SetError(ErrorDictionary.GetErrorMessage(BelradorErrorTypes.Communication));
+				return;
 			}
 
 			#region First Loop Display Step Status
