@@ -37,10 +37,8 @@ namespace SyreTro.Infrastructure.Directories
     {
       _DatabasePath = Paths.GetPaths().DatabaseFilePath;
       _LegacyDatabasePath = Paths.GetPaths().LegacyDatabaseFilePath;
-      // The default copy is looked up under the current working directory, not the executable
-      // folder, so it moves with the working directory.
       _DefaultDatabasePath = string.Format("{0}\\Database\\SQL2015\\{1}", 
-        Directory.GetCurrentDirectory(),
+        AppDomain.CurrentDomain.BaseDirectory,
         "FPSQL2015.db");
     }
 
