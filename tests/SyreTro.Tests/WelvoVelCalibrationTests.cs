@@ -149,6 +149,16 @@ namespace SyreTro.Tests
         }
 
         [Fact]
+        public void SeededHelperAveragesFromItsSeed()
+        {
+            var helper = new RecordFlowProfileHelper("SN1", 0.4, 5, 0.5);
+            helper.UpdateInHgVacuum(30);
+            helper.AddFlowRateReading(5);
+
+            Assert.Equal(5, helper.AverageFlowRate, 3);
+        }
+
+        [Fact]
         public void RecordingStopsWhenFlowFallsToHalfTheNormalFlow()
         {
             var helper = Record(inHg => inHg > 3 ? 5 : 1);

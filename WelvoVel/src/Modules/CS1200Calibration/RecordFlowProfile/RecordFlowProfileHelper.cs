@@ -52,15 +52,15 @@ namespace WelvoVel.Modules.CS1200Calibration.RecordFlowProfile
         #region Constructors
 
         /// <summary>
-        /// The serial number and seed flow rate go only into the diagnostic data. The filter and
-        /// the stability count depend on the sample interval alone.
+        /// The filter is seeded with the seed flow rate; the serial number goes only into the
+        /// diagnostic data. The stability count depends on the sample interval alone.
         /// </summary>
         public RecordFlowProfileHelper(string serialNumber,
             double sampleIntervalSecs,
             double seedFlowRate,
             double expectedRateOfChange)
         {
-            _LowPassFilter = LowPassFilterFactory.CreateLowPassFilter(sampleIntervalSecs);
+            _LowPassFilter = LowPassFilterFactory.CreateSeededLowPassFilter(sampleIntervalSecs, seedFlowRate);
             _FlowRateStabilityTracker = new FlowRateStabilityTracker(
                 GetStabilityCount(sampleIntervalSecs), expectedRateOfChange);
 
