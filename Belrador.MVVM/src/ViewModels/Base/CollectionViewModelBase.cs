@@ -18,12 +18,12 @@ namespace Belrador.MVVM.ViewModels.Base {
             where TItem : CollectionItemBase, new() {
         #region Construction
         /// <summary>
-        /// Makes sure a model exists from the start. This direct field write skips the Model
-        /// setter, so no handlers are hooked until Model is assigned.
+        /// Makes sure a model exists from the start. It is assigned through the Model setter, so
+        /// its handlers are hooked from the start.
         /// </summary>
         public CollectionViewModelBase()
             : base() {
-            _Model = new TModel();
+            Model = new TModel();
         }
         #endregion Construction
 
