@@ -24,8 +24,8 @@ namespace Belrador.MVVM.Modules.Sequence.ViewModels
       where TItem : SequenceItemBase, new()
    {
       /// <summary>
-      /// Cleared only through the IsRunInProgress setter, which re-evaluates NewCommand whenever
-      /// the value actually changes.
+      /// Cleared only through the IsRunInProgress setter, which re-evaluates the commands that
+      /// depend on it whenever the value actually changes.
       /// </summary>
       private bool _IsRunInProgress;
       private bool _Disposed;
@@ -99,11 +99,14 @@ namespace Belrador.MVVM.Modules.Sequence.ViewModels
          }
          set
          {
-            // Only a real change raises NewCommand's CanExecuteChanged, since NewCanExecute
-            // depends on this flag; the other commands are not refreshed here.
+            // Only a real change raises CanExecuteChanged of New, Cut, Delete and Insert, since
+            // their CanExecute depends on this flag (Cut, Delete and Insert through IsItemRunning).
             if (SetProperty(ref _IsRunInProgress, value))
             {
                NewCommand.RaiseCanExecuteChanged();
+               CutCommand.RaiseCanExecuteChanged();
+               DeleteCommand.RaiseCanExecuteChanged();
+               InsertCommand.RaiseCanExecuteChanged();
             }
          }
       }
