@@ -186,9 +186,9 @@ namespace Belrador.MVVM.Utils.FileHandler
                 }
                 else 
                 {
-                    // This strips every occurrence of the folder text, not only a leading one, and
-                    // it throws if DefaultFolder is null.
-                    var shortFilename = FileName.Replace(DefaultFolder, "");
+                    // This strips every occurrence of the folder text, not only a leading one; when
+                    // DefaultFolder is null or empty, FileName is shown whole.
+                    var shortFilename = string.IsNullOrEmpty(DefaultFolder) ? FileName : FileName.Replace(DefaultFolder, "");
                     stringToReturn = String.Format("{0}", shortFilename);
                 }
 
