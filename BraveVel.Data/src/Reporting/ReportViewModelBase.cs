@@ -61,8 +61,7 @@ namespace BraveVel.Data.Reporting
         public SampleModel Samples
         {
             get { return _SampleModel; }
-            // Assigning raises no PropertyChanged, unlike Report and Method.
-            protected set { _SampleModel = value; }
+            protected set { SetProperty(ref _SampleModel, value, "Samples"); }
         }
 
         public String GetDefaultConnectionString()
@@ -76,13 +75,16 @@ namespace BraveVel.Data.Reporting
 
         private void GetDatabaseInfo()
         {
-            // If the file is missing, size and percentage keep their previous values, including
-            // after SetConnectionString.
             if (File.Exists(DatabaseFilePath))
             {
                 var info = new FileInfo(DatabaseFilePath);
                 DatabaseSize = BytesToString(info.Length);
                 DatabasePercentage = GetDatabasePercentage();
+            }
+            else
+            {
+                DatabaseSize = string.Empty;
+                DatabasePercentage = string.Empty;
             }
         }
 
