@@ -32,6 +32,18 @@ namespace SyreTro.Tests
             Assert.Equal(120, published.FlowRate);
             Assert.Equal(4, published.Volume, 6);
         }
+
+        [Fact]
+        public void FlowFarBelowAHighSetpointStepsTheDacByThree()
+        {
+            var controller = new FlowController(new EventAggregator(), canisterVolume: 147);
+            controller.StartFlowing(100, 500, 50, 0, reservoirPressure: 1.0, systemPressure: 0);
+
+            // Flow 0 against 100 cc/m: +3 on the averaged DAC each call, 50, 50, 50, 50, 53 then
+            // 50, 50, 50, 53, 53.6 averages to 51.32 (a step of 2 would still give 50).
+            controller.GetProportionalValveDAC();
+            Assert.Equal(51, controller.GetProportionalValveDAC());
+        }
     }
 
     public class BraveVelHelperTests

@@ -321,13 +321,11 @@ namespace BraveVel.Modules.FlowControl
 
             if (totalVolumeOffset < -5)
             {
-                // Writes the backing field directly, so no change notification is raised for
-                // TotalVolumeOffset.
-                _TotalVolumeOffset = -5;
+                TotalVolumeOffset = -5;
             }
             else
             {
-                _TotalVolumeOffset = totalVolumeOffset;
+                TotalVolumeOffset = totalVolumeOffset;
             }
         }
 
@@ -551,13 +549,13 @@ namespace BraveVel.Modules.FlowControl
                     {
                         calculatedDAC = averageDAC + 1.0;
                     }
-                    else if ((Math.Abs(calculation) >= 20) & (this.FlowRateSetpoint >= 60))
-                    {
-                        calculatedDAC = averageDAC + 2.0;
-                    }
                     else if ((Math.Abs(calculation) > 80) & (this.FlowRateSetpoint >= 60))
                     {
                         calculatedDAC = averageDAC + 3.0;
+                    }
+                    else if ((Math.Abs(calculation) >= 20) & (this.FlowRateSetpoint >= 60))
+                    {
+                        calculatedDAC = averageDAC + 2.0;
                     }
                     else
                     {
