@@ -33,10 +33,12 @@ namespace SyreTro.Tests
 
     public class MeasureFlowRateHelperTests
     {
-        [Fact]
-        public void SteadyFlowIsMeasuredOnceStable()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SteadyFlowIsMeasuredOnceStable(bool isLowFlow)
         {
-            var helper = new MeasureFlowRateHelper(0.4, seedFlowRate: 5, expectedRateOfChange: 0.5);
+            var helper = new MeasureFlowRateHelper(0.4, seedFlowRate: 5, expectedRateOfChange: 0.5, isLowFlow: isLowFlow);
             helper.StartTimer();
 
             int readings = 0;
@@ -46,7 +48,7 @@ namespace SyreTro.Tests
                 readings++;
             }
 
-            // One first reading plus more than 40 steady ones at a 0.4 s interval.
+            // One first reading plus more than 40 steady ones at a 0.4 s interval, low flow or not.
             Assert.Equal(42, readings);
             Assert.Equal(5, helper.AverageFlowRate, 4);
             Assert.Equal("Flow rate successfully measured", helper.Status);

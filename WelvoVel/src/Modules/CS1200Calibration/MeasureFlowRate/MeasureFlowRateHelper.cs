@@ -209,11 +209,6 @@ namespace WelvoVel.Modules.CS1200Calibration.MeasureFlowRate
                 return STABILITY_COUNT_AT_400_MS;
             }
 
-            if (isLowFlow)
-            {
-                return MIN_LOW_FLOW_STABILITY_COUNT;
-            }
-
             // For example, a 0.1 s interval gives 4 times 40, so 160. A 0.05 s interval gives 320,
             // which is past byte range, so it falls back to 40 through the overflow catch.
             var countAt400Ms = MS_400_AS_SECONDS / sampleIntervalSecs;
@@ -222,8 +217,8 @@ namespace WelvoVel.Modules.CS1200Calibration.MeasureFlowRate
             {
                 var stabilityCounter = Convert.ToByte(countAt400Ms * STABILITY_COUNT_AT_400_MS);
 
-                // isLowFlow has already returned above, so only the MIN_STABILITY_COUNT floor can
-                // apply here. For example, a 4 s interval gives 4, which is raised to 6.
+                // Low flow has a floor of 12, other flows one of 6. For example, a 4 s interval
+                // gives 4, which is raised to 12 for low flow and to 6 otherwise.
                 if (isLowFlow && stabilityCounter < MIN_LOW_FLOW_STABILITY_COUNT)
                 {
                     return MIN_LOW_FLOW_STABILITY_COUNT;
