@@ -43,8 +43,8 @@ namespace Belrador.MVVM.Models.Base
     public CollectionBase()
     {
       CollectionChanged += CollectionBase_CollectionChanged;
-      // Lets WPF bindings read the collection while other threads change it, coordinated through
-      // _Lock.
+      // Lets WPF bindings read the collection while other threads change it; Add and Clear write
+      // under _Lock.
       BindingOperations.EnableCollectionSynchronization( this, _Lock );
     }
 
@@ -65,9 +65,12 @@ namespace Belrador.MVVM.Models.Base
       }
       try
       {
-        if ( this.Contains( item ) == false )
+        lock ( _Lock )
         {
-          base.Add( item );
+          if ( this.Contains( item ) == false )
+          {
+            base.Add( item );
+          }
         }
       }
       catch ( NotSupportedException )
@@ -95,7 +98,10 @@ namespace Belrador.MVVM.Models.Base
       UnsubscribeItemEvents();
       try
       {
-        base.Clear();
+        lock ( _Lock )
+        {
+          base.Clear();
+        }
       }
       catch ( NotSupportedException )
       {
