@@ -280,16 +280,14 @@ namespace Belrador.MVVM.Process.Commands
     /// <param name="e">EventArgs for this event</param>
     private void StartCommand_Completed( object sender, EventArgs e )
     {
-      // The IsBusy notice is sent only when Completed has subscribers; with none, bound views are
-      // not told that IsBusy changed.
       if ( Completed != null )
       {
         Completed( this, e );
-        //
-        // Notify that the IsBusy state has changed
-        //
-        OnPropertyChanged( "IsBusy" );
       }
+      //
+      // Notify that the IsBusy state has changed
+      //
+      OnPropertyChanged( "IsBusy" );
     }
 
     /// <summary>
@@ -309,11 +307,11 @@ namespace Belrador.MVVM.Process.Commands
         if ( StartCommandExecuting != null )
         {
           StartCommandExecuting( this, new EventArgs() );
-          //
-          // Notify that the IsBusy state has changed
-          //
-          OnPropertyChanged( "IsBusy" );
         }
+        //
+        // Notify that the IsBusy state has changed
+        //
+        OnPropertyChanged( "IsBusy" );
         //
         // Run the process provided to this instance
         //
@@ -327,11 +325,11 @@ namespace Belrador.MVVM.Process.Commands
         if ( StartCommandExecuted != null )
         {
           StartCommandExecuted( this, new EventArgs() );
-          //
-          // Notify that the IsBusy state has changed
-          //
-          OnPropertyChanged( "IsBusy" );
         }
+        //
+        // Notify that the IsBusy state has changed
+        //
+        OnPropertyChanged( "IsBusy" );
       }
     }
 
